@@ -1,4 +1,3 @@
-using CrystalDecisions.Shared;
 using Meus_Controles;
 using System;
 using System.ComponentModel;

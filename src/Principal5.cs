@@ -7,8 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Mail;
 using Meus_Controles;
 using Npgsql;
-using CrystalDecisions.Shared;
-using CrystalDecisions.Windows.Forms;
 using Ionic.Zip;
 using System.Drawing;
 using System.Data.SqlClient;

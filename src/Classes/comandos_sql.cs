@@ -135,7 +135,7 @@ namespace MonitorFiscal.Classes
                 }
                 catch (NpgsqlException ex)
                 {
-                    if (ex.BaseMessage.ToString().Contains("Failed to establish a connection to"))
+                    if (ex.Message.ToString().Contains("Failed to establish a connection to"))
                         throw new Exception("Ocorreu um erro de conexão!\n\nComo resolver?\n\n-Tente Novamente!\n-Verifique se o cabo de rede está conectado.\n-Verifique com seu técnico responsável se a rede de sua empresa está normal.\n-Entre em contato com o seu provedor de internet para verificar se sua empresa está conectada à internet.");
                     else
                         throw new Exception("ERRO BANCO DE DADOS: " + ex.Message.ToString());
@@ -398,6 +398,51 @@ namespace MonitorFiscal.Classes
                 }
                 dbcmd.CommandText = str_;
                 return Convert.ToInt64(dbcmd.ExecuteNonQuery());
+            }
+            catch (NpgsqlException ex)
+            {
+                throw new Exception("ERRO BANCO DE DADOS: " + ex.Message.ToString());
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("ERRO RUNTIME: " + ex.Message.ToString());
+            }
+            finally
+            {
+                con.Close();
+                con.Dispose();
+            }
+        }
+        public DataSet RetornaDataSet(string str_, Dictionary<string, object> parametros)
+        {
+            if (!Principal.principal.banco_local)
+            {
+                foreach (var item in parametros)
+                {
+                    string valor = item.Value is string ? "'" + item.Value.ToString().Replace("'", "''") + "'" : Convert.ToString(item.Value, System.Globalization.CultureInfo.InvariantCulture);
+                    str_ = System.Text.RegularExpressions.Regex.Replace(str_, "@" + item.Key + @"\b", valor.Replace("$", "$$"));
+                }
+                return RetornaDataSet(str_);
+            }
+            con = new NpgsqlConnection(connString);
+            try
+            {
+                if (con.State != System.Data.ConnectionState.Open)
+                {
+                    con.Open();
+                }
+                NpgsqlCommand dbcmd = con.CreateCommand();
+                dbcmd.CommandType = System.Data.CommandType.Text;
+                dbcmd.CommandTimeout = Timeout;
+                foreach (var item in parametros)
+                {
+                    dbcmd.Parameters.AddWithValue(item.Key.ToString(), item.Value);
+                }
+                dbcmd.CommandText = str_;
+                DataSet ds = new DataSet();
+                NpgsqlDataAdapter da = new NpgsqlDataAdapter(dbcmd);
+                da.Fill(ds);
+                return ds;
             }
             catch (NpgsqlException ex)
             {

@@ -12,7 +12,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using System.Xml;
-using MonitorFiscal.dataset;
+using dataset;
 
 
 namespace MonitorFiscal.Classes
@@ -33,7 +33,7 @@ namespace MonitorFiscal.Classes
         {
             Principal.principal.Cursor = Cursors.WaitCursor;
             nota_servico prevenda_nfse = new nota_servico();
-            dataset.certificado certificado = new dataset.certificado();
+            certificado certificado = new certificado();
             certificado.pega_certificado();
             prevenda_nfse.oCertificado = certificado.oCertificado;
             // Company data is always read from row 0 of dtDadosEmpresa, so that table must hold at

@@ -15,12 +15,6 @@ namespace MonitorFiscal.WsNfseGinfesP
     public delegate void RecepcionarLoteRpsV3CompletedEventHandler(object sender, RecepcionarLoteRpsV3CompletedEventArgs e);
 }
 
-namespace MonitorFiscal.ws4rCancelaH
-{
-    [GeneratedCode("System.Web.Services", "4.8.3752.0")]
-    public delegate void ExecuteCompletedEventHandler(object sender, ExecuteCompletedEventArgs e);
-}
-
 namespace MonitorFiscal.ws4rConsultaH
 {
     [GeneratedCode("System.Web.Services", "4.8.3752.0")]

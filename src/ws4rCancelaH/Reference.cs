@@ -39,7 +39,7 @@ namespace MonitorFiscal.ws4rCancelaH {
                             && (this.IsLocalFileSystemWebService(value) == false))) {
                     base.UseDefaultCredentials = false;
                 }
-                base.Url = value;
+                base.Url = global::MonitorFiscal.Classes.utilitarios.RedirecionaUrl(value);
             }
         }
         
