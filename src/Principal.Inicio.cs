@@ -25,6 +25,11 @@ namespace MonitorFiscal
         {
             principal = this;
             InitializeComponent();
+            // O Mono liga bsNFe/bsNFSe ao terminar a inicialização deles, antes de o DataSet ds
+            // receber dtNFe/dtNFSe: trocar o DataMember faz a ligação de novo, já com as tabelas.
+            bsNFe.DataMember = bsNFSe.DataMember = "";
+            bsNFe.DataMember = "dtNFe";
+            bsNFSe.DataMember = "dtNFSe";
         }
 
         private void Principal_Shown(object sender, EventArgs e)

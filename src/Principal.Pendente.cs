@@ -12,10 +12,6 @@ namespace MonitorFiscal
         {
         }
 
-        public void PintaGridNFSe()
-        {
-        }
-
         public void ChamaConsultaLote(string recibo, int numero_rps)
         {
         }
@@ -29,114 +25,6 @@ namespace MonitorFiscal
         }
 
         private void btnEnviarNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnExcluirClienteNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnExcluirClienteNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnLimparListaErrosNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnLimparListaErrosNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnLimparResultadoNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnLimparResultadoNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnPesquisarClienteNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnPesquisarClienteNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnPesquisarNFSePeriodo_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnPesquisarNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnPesquisarNFePeriodo_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnPesquisarNumeroNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnPesquisarRPS_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void chSelecionaTudoNFSe_CheckedChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void chSelecionaTudoNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void chSelecionaTudoNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void comboSituacaoNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void comboSituacaoNFSe_SelectedIndexChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void comboSituacaoNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void comboSituacaoNFe_SelectedValueChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void dtFimNFSe_ValueChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void dtFimNFe_ValueChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void dtInicioNFSe_ValueChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void dtInicioNFe_ValueChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void flatTabControl1_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void flatTabControl1_Deselected(object sender, TabControlEventArgs e)
-        {
-        }
-
-        private void flatTabControl1_Selected(object sender, TabControlEventArgs e)
         {
         }
 
@@ -160,23 +48,7 @@ namespace MonitorFiscal
         {
         }
 
-        private void gridNFSe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void gridNFSe_DataError(object sender, DataGridViewDataErrorEventArgs e)
-        {
-        }
-
         private void gridNFe_CellClick(object sender, DataGridViewCellEventArgs e)
-        {
-        }
-
-        private void gridNFe_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void gridNFe_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
         }
 
@@ -224,28 +96,5 @@ namespace MonitorFiscal
         {
         }
 
-        private void txtPesquisarNFSe_KeyPress(object sender, KeyPressEventArgs e)
-        {
-        }
-
-        private void txtPesquisarNFSe_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
-        {
-        }
-
-        private void txtPesquisarNFe_KeyPress(object sender, KeyPressEventArgs e)
-        {
-        }
-
-        private void txtPesquisarNFe_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
-        {
-        }
-
-        private void txtPesquisarRPS_KeyPress(object sender, KeyPressEventArgs e)
-        {
-        }
-
-        private void txtPesquisarRPS_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
-        {
-        }
     }
 }

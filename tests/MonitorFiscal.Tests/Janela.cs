@@ -1,18 +1,41 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace MonitorFiscal.Tests
 {
     /// <summary>Abre a janela principal como o programa faz e dá acesso aos seus controles.</summary>
     public static class Janela
     {
+        public const string Cnpj = "11222333000181";
+        public const string Senha = "teste123";
+
         public static Principal Abrir()
         {
             Principal janela = new Principal();
             janela.WindowState = FormWindowState.Normal;
             janela.Show();
             Application.DoEvents();
+            return janela;
+        }
+
+        /// <summary>Abre a janela, aponta o banco local (stubs/prepara_banco.sh) e entra com a empresa de exemplo.</summary>
+        public static Principal Entrar(string senha = Senha)
+        {
+            Principal janela = Abrir();
+            janela.Campo<RadioButton>("rbManual").Checked = true;
+            janela.txtIP.Text = "127.0.0.1";
+            janela.txtPorta.Text = "5432";
+            janela.txtBaseDados.Text = "erp";
+            janela.txtUsurio.Text = "monitor";
+            janela.txtSenhaUsuario.Text = "monitor";
+            janela.Campo<TextBox>("txtCnpjCpf").Text = Cnpj;
+            janela.Campo<TextBox>("txtSenha").Text = senha;
+            janela.Evento("btnAcessar_Click");
             return janela;
         }
 
@@ -26,6 +49,61 @@ namespace MonitorFiscal.Tests
             MethodInfo metodo = typeof(Principal).GetMethod(manipulador, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             metodo.Invoke(janela, new object[] { janela, e ?? EventArgs.Empty });
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Faz a ação respondendo às janelas modais que ela abrir (caixas de mensagem, InputBox):
+        /// preenche a primeira caixa de texto com as respostas, na ordem, e confirma. Devolve o
+        /// título e o texto de cada janela.
+        /// </summary>
+        public static List<string> Responder(Action acao, params string[] respostas)
+        {
+            List<string> vistas = new List<string>();
+            Queue<string> fila = new Queue<string>(respostas);
+            Timer relogio = new Timer { Interval = 100 };
+            relogio.Tick += delegate
+            {
+                foreach (Form aberta in Application.OpenForms)
+                {
+                    if (!aberta.Modal || aberta is Principal)
+                        continue;
+                    FieldInfo texto = aberta.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    vistas.Add(aberta.Text + ": " + (texto != null ? texto.GetValue(aberta) : ""));
+                    TextBox caixa = Procura<TextBox>(aberta);
+                    if (caixa != null && fila.Count > 0)
+                        caixa.Text = fila.Dequeue();
+                    if (aberta.AcceptButton != null)
+                        aberta.AcceptButton.PerformClick();
+                    else
+                    {
+                        aberta.DialogResult = DialogResult.OK;
+                        aberta.Close();
+                    }
+                    break;
+                }
+            };
+            relogio.Start();
+            try
+            {
+                acao();
+            }
+            finally
+            {
+                relogio.Stop();
+                relogio.Dispose();
+            }
+            return vistas;
+        }
+
+        private static T Procura<T>(Control pai) where T : Control
+        {
+            foreach (Control filho in pai.Controls)
+            {
+                T achado = filho as T ?? Procura<T>(filho);
+                if (achado != null)
+                    return achado;
+            }
+            return null;
         }
     }
 }
