@@ -272,3 +272,12 @@ CREATE TABLE atividade_economica (
     data_emissao timestamp,
     mensagem     text
 );
+
+-- The data center's record of released versions of MonitorFiscal. The version check
+-- (Principal.bgUpdate_DoWork, through comandos_sql.Retorna_versao and conecta_prosolnet) reads
+--   SELECT versao, data FROM versao_sistema ORDER BY data DESC, versao DESC LIMIT 1
+-- and compares versao ("x.y.z.w") with the running Application.ProductVersion.
+CREATE TABLE versao_sistema (
+    versao text,
+    data   date
+);

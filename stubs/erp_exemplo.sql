@@ -15,6 +15,7 @@
 --     2  order 1002  Maria A. dos Santos   authorised (recibo + protocolo)
 --     3  order 1003  Alfa Equipamentos     rejected by the SEFAZ (motivo_erro_retorno_nfe)
 --     4  order 1004  Maria A. dos Santos   cancelled (status false, motivo_cancelamento)
+--     5, 6   copies of 1 to be sent; the XML of 6 lacks the emitente CNPJ (rejected)
 --   RPS (nota uso 12, modelo_nota 12)
 --     1  order 2001  Alfa Equipamentos     to be sent (numero 0)
 --     2  order 2002  Alfa Equipamentos     NFS-e 15 issued (numero, código de verificação);
@@ -147,6 +148,17 @@ INSERT INTO pedido (empresa_id, uso, pedido, cliente_id, vendedor, nrocomum, n_o
   (1, 1, 2001, 1, 1, 6001, 0, '2026-12-07', '2026-12-09 18:00', '2026-12-07', true, true, true, false, true);
 INSERT INTO pedido_item (empresa_id, uso, pedido, item, estoque_id, codigo, produto, quantidade, tipo_produto, operacao, centro_custo, lotes, teto, atualizou_estoque, trigger) VALUES
   (1, 1, 2001, 1, 3, 'S001', 'INSTALACAO DE REDE ESTRUTURADA', 1.000, 2, false, 1, '', 0, true, false);
+-- NF-e 5 and 6 (to be sent): copies of NF-e 1 with their own number and chave; the XML of
+-- NF-e 6 has lost the emitente's CNPJ, so the SEFAZ rejects it (schema).
+INSERT INTO nota (empresa_id, uso, modelo_nota, nota, serie, numero, pedido, cliente_id, data_emissao, hora_saida, total, status, estornada, nfe_chave_acesso, lote_nfe, recibo_nfe, protocolo_nfe, motivo_erro_retorno_nfe, resposta_situacao, motivo_cancelamento, email, xml)
+SELECT empresa_id, uso, modelo_nota, 5, serie, numero, pedido, cliente_id, data_emissao, hora_saida, total, status, estornada, nfe_chave_acesso, lote_nfe, recibo_nfe, protocolo_nfe, motivo_erro_retorno_nfe, resposta_situacao, motivo_cancelamento, email,
+       replace(replace(replace(xml, 'NFe35261211222333000181550010000000011408273169', 'NFe35261211222333000181550010000000051508273160'), '<cNF>40827316</cNF>', '<cNF>50827316</cNF>'), '<nNF>1</nNF>', '<nNF>5</nNF>')
+  FROM nota WHERE uso = 6 AND modelo_nota = 9 AND nota = 1
+UNION ALL
+SELECT empresa_id, uso, modelo_nota, 6, serie, numero, pedido, cliente_id, data_emissao, hora_saida, total, status, estornada, nfe_chave_acesso, lote_nfe, recibo_nfe, protocolo_nfe, motivo_erro_retorno_nfe, resposta_situacao, motivo_cancelamento, email,
+       regexp_replace(replace(replace(replace(xml, 'NFe35261211222333000181550010000000011408273169', 'NFe35261211222333000181550010000000061608273169'), '<cNF>40827316</cNF>', '<cNF>60827316</cNF>'), '<nNF>1</nNF>', '<nNF>6</nNF>'), '(<emit>)<CNPJ>[0-9]+</CNPJ>', '\1')
+  FROM nota WHERE uso = 6 AND modelo_nota = 9 AND nota = 1;
+
 INSERT INTO nota (empresa_id, uso, modelo_nota, nota, serie, numero, pedido, cliente_id, data_emissao, hora_saida, total, status, estornada, nfe_chave_acesso, lote_nfe, recibo_nfe, protocolo_nfe, motivo_erro_retorno_nfe, resposta_situacao, motivo_cancelamento, email, xml) VALUES
   (1, 12, 12, 1, 1, 0, 2001, 1, '2026-12-07', '09:00:00', 250.00, true, false, 'RPS000000001', 0, '', '', '', '', '', false,
    '<tipos:Rps xmlns:tipos="http://www.ginfes.com.br/tipos_v03.xsd"><tipos:InfRps Id="RPS000000001"><tipos:IdentificacaoRps><tipos:Numero>1</tipos:Numero><tipos:Serie>1</tipos:Serie><tipos:Tipo>1</tipos:Tipo></tipos:IdentificacaoRps><tipos:DataEmissao>2026-12-07T09:00:00</tipos:DataEmissao><tipos:NaturezaOperacao>1</tipos:NaturezaOperacao><tipos:OptanteSimplesNacional>1</tipos:OptanteSimplesNacional><tipos:IncentivadorCultural>2</tipos:IncentivadorCultural><tipos:Status>1</tipos:Status><tipos:Servico><tipos:Valores><tipos:ValorServicos>250.00</tipos:ValorServicos><tipos:IssRetido>2</tipos:IssRetido><tipos:ValorIss>12.50</tipos:ValorIss><tipos:BaseCalculo>250.00</tipos:BaseCalculo><tipos:Aliquota>0.05</tipos:Aliquota><tipos:ValorLiquidoNfse>250.00</tipos:ValorLiquidoNfse></tipos:Valores><tipos:ItemListaServico>14.02</tipos:ItemListaServico><tipos:Discriminacao>INSTALACAO DE REDE ESTRUTURADA x 1.00</tipos:Discriminacao><tipos:CodigoMunicipio>3543402</tipos:CodigoMunicipio></tipos:Servico><tipos:Prestador><tipos:Cnpj>11222333000181</tipos:Cnpj><tipos:InscricaoMunicipal>123456</tipos:InscricaoMunicipal></tipos:Prestador><tipos:Tomador><tipos:IdentificacaoTomador><tipos:CpfCnpj><tipos:Cnpj>45723186000145</tipos:Cnpj></tipos:CpfCnpj></tipos:IdentificacaoTomador><tipos:RazaoSocial>ALFA EQUIPAMENTOS INDUSTRIAIS LTDA</tipos:RazaoSocial><tipos:Endereco><tipos:Endereco>Rua Quinze de Novembro</tipos:Endereco><tipos:Numero>250</tipos:Numero><tipos:Bairro>Centro</tipos:Bairro><tipos:CodigoMunicipio>3550308</tipos:CodigoMunicipio><tipos:Uf>SP</tipos:Uf><tipos:Cep>01013001</tipos:Cep></tipos:Endereco><tipos:Contato><tipos:Email>compras@alfa-equipamentos.example</tipos:Email></tipos:Contato></tipos:Tomador></tipos:InfRps></tipos:Rps>');
@@ -197,6 +209,9 @@ INSERT INTO corrente (empresa_id, pedido, nrocomum, historico_id, contra, situac
 INSERT INTO titulos (empresa_id, nrocomum, titulo, valor, saldo, baixas, situacao) VALUES
   (1, 6003, '2003/1', 180.00, 180.00, 0, true);
 INSERT INTO centro_custo_m (empresa_id, nrocomum, tipo) VALUES (1, 6003, 2);
+
+-- Released versions of MonitorFiscal (the data center's version check)
+INSERT INTO versao_sistema (versao, data) VALUES ('1.0.0.0', '2026-01-05'), ('1.0.1.0', '2026-12-01');
 
 -- Rows above given explicit ids: move their sequences past them
 SELECT setval(pg_get_serial_sequence('empresa', 'empresa_id'), (SELECT max(empresa_id) FROM empresa));

@@ -41,6 +41,9 @@ namespace MonitorFiscal.Classes
                     Endereco = "servidor1.example";
                     //------PORTA---------//
                     Porta = 2020;
+                    Uri destino = new Uri(utilitarios.RedirecionaUrl("http://" + Endereco + ":" + Porta));
+                    Endereco = destino.Host;
+                    Porta = destino.Port;
                     var addresses = Dns.GetHostAddresses(Endereco);
                     IPAddress startWithIp = addresses[0];
                     //---------SOCKET----------//
@@ -67,6 +70,9 @@ namespace MonitorFiscal.Classes
                         Endereco = "servidor2.example";
                         //------PORTA---------//
                         Porta = 443;
+                        Uri destino = new Uri(utilitarios.RedirecionaUrl("http://" + Endereco + ":" + Porta));
+                        Endereco = destino.Host;
+                        Porta = destino.Port;
                         var addresses = Dns.GetHostAddresses(Endereco);
                         IPAddress startWithIp = addresses[0];
                         //---------SOCKET----------//
@@ -106,7 +112,7 @@ namespace MonitorFiscal.Classes
                 connString += ";UID=" + Principal.principal.txtUsurio.Text.Trim();
                 connString += ";PASSWORD=" + Principal.principal.txtSenhaUsuario.Text.Trim();
                 if (Principal.principal.chSSL.Checked)
-                    connString += ";SslMode=" + Principal.principal.chSSL.Checked.ToString().ToLower();
+                    connString += ";SslMode=Require";
                 connString += ";ClientEncoding=UNICODE;Pooling=False;TrustServerCertificate=true";
             }
         }
@@ -419,7 +425,7 @@ namespace MonitorFiscal.Classes
             {
                 foreach (var item in parametros)
                 {
-                    string valor = item.Value is string ? "'" + item.Value.ToString().Replace("'", "''") + "'" : Convert.ToString(item.Value, System.Globalization.CultureInfo.InvariantCulture);
+                    string valor = item.Value is string ? "'" + item.Value.ToString().Replace("'", "''") + "'" : item.Value is DateTime ? "'" + ((DateTime)item.Value).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" : Convert.ToString(item.Value, System.Globalization.CultureInfo.InvariantCulture);
                     str_ = System.Text.RegularExpressions.Regex.Replace(str_, "@" + item.Key + @"\b", valor.Replace("$", "$$"));
                 }
                 return RetornaDataSet(str_);

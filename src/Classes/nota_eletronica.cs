@@ -2371,7 +2371,7 @@ namespace MonitorFiscal.Classes
 
         public void InsereNotaContabilidade(string cnpj, string nome, int nota, string xml, DateTime data, string chavenfe, string datahora, String cnpjdest, String nomedest, Double valornfe, Int32 numeronfe, DateTime emissao)
         {
-            NpgsqlConnection cnn = new NpgsqlConnection("database=prosolnfe;server=203.0.113.10;port=5432;uid=USUARIO_BANCO;pwd=SENHA_BANCO;sslmode=disable;");
+            NpgsqlConnection cnn = new NpgsqlConnection("database=prosolnfe;server=" + Properties.Settings.Default.servidor_contabilidade + ";port=5432;uid=USUARIO_BANCO;pwd=SENHA_BANCO;sslmode=Disable;");
 
             try
             {

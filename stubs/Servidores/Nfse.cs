@@ -1,5 +1,5 @@
 // Stand-in for the city NFS-e web services that MonitorFiscal calls: Ginfes (GeradorXML 1),
-// São Paulo's "Nota do Milhão" LoteNFe (2), 4R Sistemas ABRASF 2 (5) and ISSNet/NotaControl (6).
+// São Paulo's LoteNFe (2), 4R Sistemas ABRASF 2 (5) and ISSNet/NotaControl (6).
 // Written from the program's callers (src/Classes/nota_servico.cs builds the requests,
 // src/Classes/csNfse.cs parses the replies) and from the proxies in src/WsNfseGinfes*, src/wsNFSeSP1,
 // src/ws4r* and src/wsNotaControl1; not from the real services.

@@ -18,16 +18,17 @@ namespace MonitorFiscal.Tests
         {
             Principal janela = new Principal();
             janela.WindowState = FormWindowState.Normal;
+            RespondeDialogos(janela);
             janela.Show();
             Application.DoEvents();
             return janela;
         }
 
         /// <summary>Abre a janela, aponta o banco local (stubs/prepara_banco.sh) e entra com a empresa de exemplo.</summary>
-        public static Principal Entrar(string senha = Senha)
+        public static Principal Entrar(string senha = Senha, bool dataCenter = false)
         {
             Principal janela = Abrir();
-            janela.Campo<RadioButton>("rbManual").Checked = true;
+            janela.Campo<RadioButton>(dataCenter ? "rbAutomatico" : "rbManual").Checked = true;
             janela.txtIP.Text = "127.0.0.1";
             janela.txtPorta.Text = "5432";
             janela.txtBaseDados.Text = "erp";
@@ -51,15 +52,16 @@ namespace MonitorFiscal.Tests
             Application.DoEvents();
         }
 
+        private static readonly List<string> vistas = new List<string>();
+        private static readonly Queue<string> respostas = new Queue<string>();
+
         /// <summary>
-        /// Faz a ação respondendo às janelas modais que ela abrir (caixas de mensagem, InputBox):
-        /// preenche a primeira caixa de texto com as respostas, na ordem, e confirma. Devolve o
-        /// título e o texto de cada janela.
+        /// Enquanto a janela está aberta, responde às janelas modais que se abrirem (caixas de
+        /// mensagem, InputBox, diálogos): preenche a primeira caixa de texto com a próxima resposta,
+        /// confirma e guarda o título e o texto. Assim nenhum teste fica parado num diálogo.
         /// </summary>
-        public static List<string> Responder(Action acao, params string[] respostas)
+        private static void RespondeDialogos(Principal janela)
         {
-            List<string> vistas = new List<string>();
-            Queue<string> fila = new Queue<string>(respostas);
             Timer relogio = new Timer { Interval = 100 };
             relogio.Tick += delegate
             {
@@ -70,11 +72,14 @@ namespace MonitorFiscal.Tests
                     FieldInfo texto = aberta.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     vistas.Add(aberta.Text + ": " + (texto != null ? texto.GetValue(aberta) : ""));
                     TextBox caixa = Procura<TextBox>(aberta);
-                    if (caixa != null && fila.Count > 0)
-                        caixa.Text = fila.Dequeue();
+                    if (caixa != null && respostas.Count > 0)
+                        caixa.Text = respostas.Dequeue();
+                    Button confirma = aberta.AcceptButton as Button ?? Procura<Button>(aberta);
+                    if (confirma != null && confirma.Enabled && caixa != null && aberta.AcceptButton == null)
+                        confirma.PerformClick();
                     if (aberta.AcceptButton != null)
                         aberta.AcceptButton.PerformClick();
-                    else
+                    if (aberta.Visible)
                     {
                         aberta.DialogResult = DialogResult.OK;
                         aberta.Close();
@@ -83,16 +88,18 @@ namespace MonitorFiscal.Tests
                 }
             };
             relogio.Start();
-            try
-            {
-                acao();
-            }
-            finally
-            {
-                relogio.Stop();
-                relogio.Dispose();
-            }
-            return vistas;
+            janela.Disposed += delegate { relogio.Dispose(); };
+        }
+
+        /// <summary>Faz a ação dando as respostas, na ordem, aos diálogos que ela abrir; devolve o que eles mostraram.</summary>
+        public static List<string> Responder(Action acao, params string[] dadas)
+        {
+            vistas.Clear();
+            respostas.Clear();
+            foreach (string resposta in dadas)
+                respostas.Enqueue(resposta);
+            acao();
+            return new List<string>(vistas);
         }
 
         private static T Procura<T>(Control pai) where T : Control

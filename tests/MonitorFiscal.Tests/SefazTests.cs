@@ -1,0 +1,94 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MonitorFiscal.Properties;
+using Xunit;
+
+namespace MonitorFiscal.Tests
+{
+    /// <summary>NF-e na SEFAZ de teste (stubs/Servidores em 127.0.0.1:8085).</summary>
+    public class SefazTests : IDisposable
+    {
+        private readonly Principal janela;
+
+        public SefazTests()
+        {
+            Settings.Default.endereco_servidores = "http://127.0.0.1:8085";
+            Settings.Default.servidor_contabilidade = "127.0.0.1";
+            Settings.Default.certificado = "CN=EMPRESA EXEMPLO LTDA:11222333000181, O=EMPRESA EXEMPLO LTDA, C=BR";
+            janela = Janela.Entrar();
+            janela.Campo<DateTimePicker>("dtInicioNFe").Value = new DateTime(2026, 12, 1);
+            janela.Evento("btnPesquisarNFePeriodo_Click");
+        }
+
+        public void Dispose()
+        {
+            janela.Close();
+            Settings.Default.Reset();
+        }
+
+        private DataRow Nota(int numero)
+        {
+            return janela.dtNFe.Rows.Cast<DataRow>().First(r => r["numero_nfe"].Equals(numero));
+        }
+
+        private string Lista(string nome)
+        {
+            return string.Join("\n", janela.Campo<ListBox>(nome).Items.Cast<object>());
+        }
+
+        private System.Collections.Generic.List<string> Clica(string coluna, int numero, params string[] respostas)
+        {
+            DataGridView grid = janela.Campo<DataGridView>("gridNFe");
+            int linha = grid.Rows.Cast<DataGridViewRow>().First(l => ((DataRowView)l.DataBoundItem)["numero_nfe"].Equals(numero)).Index;
+            return Janela.Responder(() => janela.Evento("gridNFe_CellClick", new DataGridViewCellEventArgs(grid.Columns[coluna].Index, linha)), respostas);
+        }
+
+        [Fact]
+        public void StatusDoServicoApareceNoRotulo()
+        {
+            janela.Evento("picchecarnfe_Click");
+            Assert.Contains("Servico em Operacao", janela.Campo<Label>("lblstatusNFe").Text);
+            Assert.True(janela.Campo<PictureBox>("piconnfe").Visible);
+        }
+
+        [Fact]
+        public void EnviaCorrigeConsultaECancelaUmaVezSo()
+        {
+            Clica("enviarNFe", 1);
+            Assert.True(Lista("listaErrosNFe") == "", Lista("listaErrosNFe"));
+            Assert.Equal("A", Principal.SituacaoNFe(Nota(1)));
+            string chave = Nota(1)["arquivo_nfe"].ToString();
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(new Classes.nota_eletronica().vPastaXMLEnviados, chave + "-procNFe.xml")));
+            Assert.Equal(1L, new Classes.comandos_sql().RetornaScalar("SELECT 0") + 1);
+
+            Clica("cceNFe", 1, "Onde se le caixa leia-se pacote com 10");
+            Assert.Contains("135", Lista("listaResultadoEnvioNFe").Split('\n').Last());
+
+            var consulta = Clica("consultar_protocolo_nfe", 1);
+            Assert.Contains(consulta, m => m.Contains("100"));
+
+            Clica("ColCancelarNFe", 1, "Cliente desistiu da compra do produto");
+            Assert.Equal("C", Principal.SituacaoNFe(Nota(1)));
+            var segunda = Clica("ColCancelarNFe", 1, "Cliente desistiu da compra do produto");
+            Assert.Contains(segunda, m => m.Contains("Só uma NF-e autorizada"));
+        }
+
+        [Fact]
+        public void XmlQuebradoERejeitadoComAMensagemDaSefaz()
+        {
+            Clica("enviarNFe", 6);
+            Assert.Contains("225", Lista("listaErrosNFe"));
+            Assert.Equal("R", Principal.SituacaoNFe(Nota(6)));
+        }
+
+        [Fact]
+        public void InutilizaUmNumeroNuncaAutorizado()
+        {
+            Clica("inutilizarNFe", 3, "Numero pulado por falha no sistema");
+            Assert.Contains("102", Lista("listaResultadoEnvioNFe"));
+            Assert.Equal("I", Principal.SituacaoNFe(Nota(3)));
+        }
+    }
+}
