@@ -207,6 +207,7 @@ namespace MonitorFiscal
             Settings.Default.Save();
             caminho_enviados = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nota_servico", "enviados", cnpj) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(caminho_enviados);
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nota_servico", "envio"));
 
             MostraAmbiente(lblambientenfe, 46);
             MostraAmbiente(lblambientenfce, 47);

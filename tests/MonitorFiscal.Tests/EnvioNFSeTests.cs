@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+namespace MonitorFiscal.Tests
+{
+    /// <summary>
+    /// Envio, consulta de lote e cancelamento de RPS (gerador 1, Ginfes) contra o servidor substituto
+    /// (stubs/inicia_servidores.sh). Cada teste copia a venda do RPS 2 do banco de exemplo para um
+    /// RPS novo, com número próprio, ainda não enviado; assim não depende da ordem dos testes nem do
+    /// que o servidor substituto já recebeu.
+    /// </summary>
+    public class EnvioNFSeTests : IDisposable
+    {
+        private const string Conexao = "Host=127.0.0.1;Port=5432;Database=erp;Username=monitor;Password=monitor";
+        private static readonly Random sorteio = new Random();
+        private readonly Principal janela;
+        private readonly int rps, pedido, nrocomum;
+
+        public EnvioNFSeTests()
+        {
+            Properties.Settings.Default.endereco_servidores = "http://127.0.0.1:8085";
+            Properties.Settings.Default.certificado = "CN=EMPRESA EXEMPLO LTDA:11222333000181, O=EMPRESA EXEMPLO LTDA, C=BR";
+            CopiaEsquemasParaOBaseDoExecutor();
+            int n = sorteio.Next(10000, 99999) + (Environment.TickCount & 0x3FFF) * 100000;
+            rps = n;
+            pedido = n;
+            nrocomum = n;
+            CopiaVendaDoRps2();
+            janela = Janela.Entrar();
+            janela.Campo<DateTimePicker>("dtFimNFSe").Value = new DateTime(2026, 12, 31);
+            janela.Campo<DateTimePicker>("dtInicioNFSe").Value = new DateTime(2026, 12, 1);
+            janela.Evento("btnPesquisarNFSePeriodo_Click");
+        }
+
+        public void Dispose()
+        {
+            janela.Close();
+        }
+
+        /// <summary>
+        /// nota_servico.validar lê os esquemas em BaseDirectory + "nota_servico\\...". No programa o
+        /// BaseDirectory termina com a barra; no executor de testes (Mono) não, e o caminho vira
+        /// "...net48nota_servico/...": os esquemas são copiados também para lá.
+        /// </summary>
+        private static void CopiaEsquemasParaOBaseDoExecutor()
+        {
+            string base_ = AppDomain.CurrentDomain.BaseDirectory;
+            if (base_.EndsWith("/") || base_.EndsWith("\\"))
+                return;
+            System.IO.Directory.CreateDirectory(base_ + "nota_servico/envio");
+            string origem = System.IO.Path.Combine(base_, "nota_servico", "schemas");
+            foreach (string arquivo in System.IO.Directory.GetFiles(origem, "*.xsd", System.IO.SearchOption.AllDirectories))
+            {
+                string destino = base_ + "nota_servico" + arquivo.Substring(System.IO.Path.Combine(base_, "nota_servico").Length);
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(destino));
+                System.IO.File.Copy(arquivo, destino, true);
+            }
+        }
+
+        private static object Valor(string sql, params object[] parametros)
+        {
+            using (NpgsqlConnection con = new NpgsqlConnection(Conexao))
+            using (NpgsqlCommand cmd = new NpgsqlCommand(sql, con))
+            {
+                for (int i = 0; i < parametros.Length; i++)
+                    cmd.Parameters.AddWithValue("p" + i, parametros[i]);
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        private void CopiaVendaDoRps2()
+        {
+            string[] copias =
+            {
+                "pedido#empresa_id = 1 AND pedido = 2002#pedido = @p1, nrocomum = @p2",
+                "pedido_item#empresa_id = 1 AND pedido = 2002#pedido = @p1",
+                "nota#empresa_id = 1 AND uso = 12 AND nota = 2#nota = @p0, pedido = @p1, numero = 0, lote_nfe = 0, recibo_nfe = '', protocolo_nfe = '', " +
+                    "nfe_chave_acesso = 'RPS' || @p0, xml = replace(replace(xml, '<tipos:Numero>2</tipos:Numero><tipos:Serie>', '<tipos:Numero>' || @p0 || '</tipos:Numero><tipos:Serie>'), 'RPS000000002', 'RPS' || @p0)",
+                "nota_item#empresa_id = 1 AND uso = 12 AND nota = 2#nota = @p0",
+                "caixa_movimento#empresa_id = 1 AND modelo_nota = 12 AND nota = 2#nota = @p0, pedido = @p1, nrocomum = @p2, titulo = @p1 || '/1'",
+                "corrente#empresa_id = 1 AND pedido = 2002#pedido = @p1, nrocomum = @p2",
+                "titulos#empresa_id = 1 AND nrocomum = 6002#nrocomum = @p2, titulo = @p1 || '/1'",
+                "centro_custo_m#empresa_id = 1 AND nrocomum = 6002#nrocomum = @p2",
+            };
+            foreach (string copia in copias)
+            {
+                string[] partes = copia.Split('#');
+                Valor("CREATE TEMP TABLE copia AS SELECT * FROM " + partes[0] + " WHERE " + partes[1] + "; " +
+                      "UPDATE copia SET record_id = nextval(pg_get_serial_sequence('" + partes[0] + "', 'record_id')), " + partes[2] + "; " +
+                      "INSERT INTO " + partes[0] + " SELECT * FROM copia; DROP TABLE copia;", rps, pedido, nrocomum);
+            }
+        }
+
+        private DataGridViewRow LinhaDoRps()
+        {
+            foreach (DataGridViewRow linha in janela.Campo<DataGridView>("gridNFSe").Rows)
+            {
+                DataRowView nota = linha.DataBoundItem as DataRowView;
+                if (nota != null && (int)nota["numero_rps"] == rps)
+                    return linha;
+            }
+            throw new Exception("RPS " + rps + " não está na lista.");
+        }
+
+        private List<string> Clica(string coluna, params string[] respostas)
+        {
+            DataGridView grid = janela.Campo<DataGridView>("gridNFSe");
+            DataGridViewRow linha = LinhaDoRps();
+            return Janela.Responder(() => janela.Evento("gridNFSe_CellClick_1", new DataGridViewCellEventArgs(grid.Columns[coluna].Index, linha.Index)), respostas);
+        }
+
+        private List<string> Itens(string lista)
+        {
+            return janela.Campo<ListBox>(lista).Items.Cast<object>().Select(i => i.ToString()).ToList();
+        }
+
+        private void EnviaPeloBotao()
+        {
+            LinhaDoRps().Cells["selecionarNFSe"].Value = true;
+            Janela.Responder(() => janela.Evento("btnEnviarNFSe_Click"));
+        }
+
+        [Fact]
+        public void EnvioGinfesFechaORpsComNumeroEProtocoloEAvancaOLote()
+        {
+            int lote = Convert.ToInt32(Valor("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 50"));
+            Assert.Equal("A SER ENVIADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
+
+            EnviaPeloBotao();
+
+            Assert.Empty(Itens("listaErrosNFSe"));
+            int numero = Convert.ToInt32(Valor("SELECT numero FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+            string protocolo = (string)Valor("SELECT protocolo_nfe FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps);
+            Assert.True(numero > 0);
+            Assert.False(string.IsNullOrEmpty(protocolo));
+            Assert.Equal("", (string)Valor("SELECT motivo_erro_retorno_nfe FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+            Assert.NotEqual("", (string)Valor("SELECT recibo_nfe FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+            Assert.True(Convert.ToInt32(Valor("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 50")) > lote);
+            Assert.False(janela.esperar);
+
+            DataRowView linha = (DataRowView)LinhaDoRps().DataBoundItem;
+            Assert.Equal("FECHADA", linha["situacao_nfse"]);
+            Assert.Equal(numero, (int)linha["numero_nfse"]);
+            Assert.Equal(protocolo, linha["protocolo_nfse"]);
+            Assert.Equal(System.Drawing.Color.DarkGreen, LinhaDoRps().DefaultCellStyle.BackColor);
+
+            // Já fechada: não vai de novo.
+            List<string> vistas = Clica("enviarNFSe");
+            Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("RPS " + rps) && i.Contains("FECHADA"));
+        }
+
+        private void Aguarda(Func<bool> condicao)
+        {
+            DateTime limite = DateTime.Now.AddSeconds(20);
+            while (!condicao() && DateTime.Now < limite)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
+        [Fact]
+        public void CancelamentoEstornaAVendaESegundoCancelamentoMostraOErroDaPrefeitura()
+        {
+            Clica("enviarNFSe");
+            Assert.Equal("FECHADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
+            decimal estoque = Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1"));
+
+            List<string> vistas = Clica("colCancelarNFSe", "");
+            Assert.Contains(vistas, v => v.Contains("DESEJA CANCELAR"));
+            Assert.Contains(vistas, v => v.Contains("CANCELADA NA PREFEITURA"));
+
+            Aguarda(() => !(bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
+            Assert.False((bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
+            Aguarda(() => Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")) == estoque + 20);
+            Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
+            Assert.False((bool)Valor("SELECT status FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+            Assert.Equal("CANCELADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
+
+            // A lista ainda a mostra fechada (por exemplo, aberta antes do cancelamento): a
+            // prefeitura recusa o segundo pedido e o erro dela aparece.
+            ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"] = "FECHADA";
+            vistas = Clica("colCancelarNFSe", "");
+            Assert.Contains(vistas, v => v.Contains("E999") && v.Contains("já foi cancelada"));
+            Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("E999"));
+            Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
+        }
+
+        [Fact]
+        public void CancelamentoRecusadoNaConfirmacaoNaoFazNada()
+        {
+            List<string> vistas = Clica("colCancelarNFSe");
+            Assert.Contains(vistas, v => v.Contains("SOMENTE UMA NFS-e FECHADA"));
+            Assert.True((bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
+        }
+
+        [Fact]
+        public void VisualizarXmlEDanfseAbremJanelas()
+        {
+            List<string> vistas = Clica("visualizar_xml_nfse");
+            Assert.Contains(vistas, v => v.StartsWith("XML - RPS " + rps));
+            vistas = Clica("visualizar_danfse");
+            Assert.Contains(vistas, v => v.Contains("DANFSE"));
+        }
+    }
+}
