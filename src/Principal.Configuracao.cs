@@ -12,6 +12,31 @@ namespace MonitorFiscal
 {
     public partial class Principal : Form_pai3
     {
+        /// <summary>
+        /// pnConfiguracao vem do designer encolhido (145x37 dentro de panel1, com os campos fora da
+        /// área): passa para a janela, acima de pnConfig e com a largura dele, com um campo por linha.
+        /// </summary>
+        private void ArrumaPainelBanco()
+        {
+            foreach (Control filho in pnConfiguracao.Controls)
+                filho.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            Controls.Add(pnConfiguracao);
+            pnConfiguracao.Anchor = pnConfig.Anchor;
+            pnConfiguracao.SetBounds(pnConfig.Left, panel1.Bottom + 4, pnConfig.Width, 220);
+            Label[] rotulos = { label10, label12, label13, label14, label15 };
+            TextBox[] campos = { txtIP, txtBaseDados, txtPorta, txtUsurio, txtSenhaUsuario };
+            for (int i = 0; i < campos.Length; i++)
+            {
+                rotulos[i].SetBounds(10, 32 + i * 36, 190, 30);
+                campos[i].Location = new Point(205, 32 + i * 36);
+            }
+            chSSL.Location = new Point(txtIP.Right + 10, 32);
+            groupBoxCustom1.Location = new Point(pnConfiguracao.Width - groupBoxCustom1.Width - 10, 32);
+            rbManual.Location = new Point(rbAutomatico.Left, rbAutomatico.Top - 25);
+            groupBoxCustom2.Location = new Point(pnConfiguracao.Width - groupBoxCustom2.Width - 10, groupBoxCustom1.Bottom + 10);
+            pnConfiguracao.BringToFront();
+        }
+
         private void CarregaConfiguracao()
         {
             Settings s = Settings.Default;

@@ -34,6 +34,7 @@ namespace MonitorFiscal
 
         private void Principal_Shown(object sender, EventArgs e)
         {
+            ArrumaPainelBanco();
             CarregaConfiguracao();
             lblVersaoSistema.Text = "v " + Application.ProductVersion;
             relogio_Tick(sender, e);

@@ -10,6 +10,7 @@ namespace MonitorFiscal
     public partial class Principal : Form_pai3
     {
         private string clienteNFSe = "";
+        private Action refazPesquisaNFSe = delegate { };
 
         private const string SqlNFSe = "SELECT * FROM (SELECT n.pedido AS pedido_nfse, n.numero AS numero_nfse, n.nota AS numero_rps, n.data_emissao AS data_emissao_nfse, " +
             "d.cgc_cic AS cgc_cic_nfse, d.nome AS nome_nfse, n.protocolo_nfe AS protocolo_nfse, n.motivo_erro_retorno_nfe AS motivo_erro_retorno_nfse, " +
@@ -26,6 +27,7 @@ namespace MonitorFiscal
         {
             if (ConsultaSQL == null)
                 return;
+            refazPesquisaNFSe = () => PesquisaNFSe(filtro, parametros);
             parametros["empresa"] = Empresa;
             parametros["cliente"] = clienteNFSe;
             parametros["situacao"] = comboSituacaoNFSe.SelectedIndex < 0 ? "" : SituacoesNFSe[comboSituacaoNFSe.SelectedIndex];

@@ -209,8 +209,7 @@ namespace MonitorFiscal
 
         private void AtualizaListaNFSe()
         {
-            btnPesquisarNFSePeriodo_Click(this, EventArgs.Empty);
-            PintaGridNFSe();
+            refazPesquisaNFSe();
         }
 
         private void btnEnviarNFSe_Click(object sender, EventArgs e)

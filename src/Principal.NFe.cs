@@ -11,6 +11,7 @@ namespace MonitorFiscal
     public partial class Principal : Form_pai3
     {
         private string clienteNFe = "";
+        private Action refazPesquisaNFe = delegate { };
 
         private const string SqlNFe = "SELECT n.nota AS numero_nfe, n.nfe_chave_acesso AS arquivo_nfe, n.protocolo_nfe, n.status, n.estornada, n.resposta_situacao, " +
             "n.motivo_cancelamento, n.recibo_nfe, n.motivo_erro_retorno_nfe, n.data_emissao, d.cgc_cic, d.nome, n.xml, " +
@@ -38,6 +39,7 @@ namespace MonitorFiscal
         {
             if (ConsultaSQL == null)
                 return;
+            refazPesquisaNFe = () => PesquisaNFe(filtro, parametros);
             parametros["empresa"] = Empresa;
             parametros["cliente"] = clienteNFe;
             try

@@ -128,7 +128,7 @@ namespace MonitorFiscal
             foreach (DataRow nota in marcadas)
                 EnviaNFe(nota);
             Cursor = Cursors.Default;
-            btnPesquisarNFePeriodo_Click(sender, e);
+            refazPesquisaNFe();
         }
 
         /// <summary>Chave da NF-e: a gravada na nota ou a do Id do infNFe do XML.</summary>
@@ -192,7 +192,7 @@ namespace MonitorFiscal
                 default:
                     return;
             }
-            btnPesquisarNFePeriodo_Click(sender, e);
+            refazPesquisaNFe();
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace MonitorFiscal.Classes
         /// </summary>
         public static string RedirecionaUrl(string url)
         {
-            if (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(Settings.Default.endereco_servidores))
+            if (string.IsNullOrEmpty(url) || string.IsNullOrWhiteSpace(Settings.Default.endereco_servidores))
                 return url;
             Uri destino = new Uri(Settings.Default.endereco_servidores);
             UriBuilder endereco = new UriBuilder(url);

@@ -56,12 +56,16 @@ namespace MonitorFiscal.Tests
         [Fact]
         public void EnviaCorrigeConsultaECancelaUmaVezSo()
         {
+            Settings.Default.smtp = "127.0.0.1";
+            Settings.Default.porta_email = "2525";
+            Settings.Default.email = "fiscal@empresa-exemplo.com.br";
+            Settings.Default.envio_xml_nfe = "Sim";
             Clica("enviarNFe", 1);
             Assert.True(Lista("listaErrosNFe") == "", Lista("listaErrosNFe"));
             Assert.Equal("A", Principal.SituacaoNFe(Nota(1)));
             string chave = Nota(1)["arquivo_nfe"].ToString();
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(new Classes.nota_eletronica().vPastaXMLEnviados, chave + "-procNFe.xml")));
-            Assert.Equal(1L, new Classes.comandos_sql().RetornaScalar("SELECT 0") + 1);
+            Assert.True((bool)janela.ConsultaSQL.RetornaDataSet("SELECT email FROM nota WHERE uso = 6 AND nota = 1").Tables[0].Rows[0][0], "XML não enviado por e-mail");
 
             Clica("cceNFe", 1, "Onde se le caixa leia-se pacote com 10");
             Assert.Contains("135", Lista("listaResultadoEnvioNFe").Split('\n').Last());
