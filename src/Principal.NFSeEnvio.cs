@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -274,12 +272,12 @@ namespace MonitorFiscal
                         return;
                     }
                     int numero_nfse = Convert.ToInt32(nota["numero_nfse"]);
+                    int caixa_id = nota["caixa_id"] == DBNull.Value ? 0 : Convert.ToInt32(nota["caixa_id"]);
+                    int pedido = nota["pedido_nfse"] == DBNull.Value ? 0 : Convert.ToInt32(nota["pedido_nfse"]);
                     if (MessageBox.Show("DESEJA CANCELAR A NFS-e " + numero_nfse + " (RPS " + numero_rps + ")?\n\nA VENDA SERÁ ESTORNADA.", "Cancelar NFS-e",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                         return;
 
-                    int caixa_id = nota["caixa_id"] == DBNull.Value ? 0 : Convert.ToInt32(nota["caixa_id"]);
-                    int pedido = nota["pedido_nfse"] == DBNull.Value ? 0 : Convert.ToInt32(nota["pedido_nfse"]);
                     csNfse cancelamento = new csNfse();
                     bool cancelada;
                     try
@@ -311,7 +309,7 @@ namespace MonitorFiscal
                     break;
 
                 case "visualizar_xml_nfse":
-                    MostraXmlNFSe("RPS " + numero_rps, nota["xml_nfse"].ToString());
+                    MostraTexto("XML - RPS " + numero_rps, nota["xml_nfse"].ToString());
                     break;
 
                 case "visualizar_danfse":
@@ -320,51 +318,9 @@ namespace MonitorFiscal
             }
         }
 
-        private void MostraXmlNFSe(string titulo, string xml)
-        {
-            if (string.IsNullOrEmpty(xml.Trim()))
-            {
-                MessageBox.Show("ESTE RPS NÃO TEM XML.", titulo, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-            string texto = xml;
-            try
-            {
-                XmlDocument doc = new XmlDocument();
-                doc.LoadXml(xml);
-                StringBuilder formatado = new StringBuilder();
-                using (XmlWriter escritor = XmlWriter.Create(formatado, new XmlWriterSettings { Indent = true, OmitXmlDeclaration = true }))
-                    doc.Save(escritor);
-                texto = formatado.ToString();
-            }
-            catch (XmlException)
-            {
-            }
-
-            using (Form janela = new Form())
-            {
-                janela.Text = "XML - " + titulo;
-                janela.StartPosition = FormStartPosition.CenterParent;
-                janela.Size = new Size(800, 600);
-                TextBox caixa = new TextBox
-                {
-                    Multiline = true,
-                    ReadOnly = true,
-                    ScrollBars = ScrollBars.Both,
-                    WordWrap = false,
-                    Dock = DockStyle.Fill,
-                    Font = new Font(FontFamily.GenericMonospace, 9),
-                    Text = texto.Replace("\r\n", "\n").Replace("\n", "\r\n")
-                };
-                janela.Controls.Add(caixa);
-                janela.ShowDialog(this);
-            }
-        }
-
         /// <summary>Visualização de impressão da NFS-e (ou do RPS, enquanto não houver NFS-e).</summary>
         private void MostraDanfse(DataRow nota)
         {
-            DataRow empresa = dtDadosEmpresa.Rows.Count > 0 ? dtDadosEmpresa.Rows[0] : null;
             string discriminacao = "", valor_servico = "";
             try
             {
@@ -378,81 +334,18 @@ namespace MonitorFiscal
             catch (XmlException)
             {
             }
-
+            DataRow empresa = dtDadosEmpresa.Rows[0];
             int numero_nfse = nota["numero_nfse"] == DBNull.Value ? 0 : Convert.ToInt32(nota["numero_nfse"]);
-            List<string[]> linhas = new List<string[]>();
-            linhas.Add(new[] { numero_nfse > 0 ? "NOTA FISCAL DE SERVIÇO ELETRÔNICA - NFS-e" : "RECIBO PROVISÓRIO DE SERVIÇO - RPS", "" });
-            linhas.Add(new[] { "Número da NFS-e", numero_nfse > 0 ? numero_nfse.ToString() : "(ainda não gerada)" });
-            linhas.Add(new[] { "Número do RPS", nota["numero_rps"].ToString() });
-            linhas.Add(new[] { "Código de verificação", nota["protocolo_nfse"].ToString() });
-            linhas.Add(new[] { "Data de emissão", nota["data_emissao_nfse"] == DBNull.Value ? "" : Convert.ToDateTime(nota["data_emissao_nfse"]).ToString("dd/MM/yyyy") });
-            linhas.Add(new[] { "Situação", nota["situacao_nfse"].ToString() });
-            linhas.Add(new[] { "PRESTADOR DE SERVIÇOS", "" });
-            if (empresa != null)
-            {
-                linhas.Add(new[] { "Nome", empresa.Table.Columns.Contains("nome") ? empresa["nome"].ToString() : "" });
-                linhas.Add(new[] { "CNPJ/CPF", empresa["cgc_cic"].ToString() });
-                linhas.Add(new[] { "Inscrição municipal", empresa["inscricao_municipal"].ToString() });
-                linhas.Add(new[] { "Município", empresa["cidade"].ToString() + (empresa.Table.Columns.Contains("uf") ? " - " + empresa["uf"] : "") });
-            }
-            linhas.Add(new[] { "TOMADOR DE SERVIÇOS", "" });
-            linhas.Add(new[] { "Nome", nota["nome_nfse"].ToString() });
-            linhas.Add(new[] { "CNPJ/CPF", nota["cgc_cic_nfse"].ToString() });
-            linhas.Add(new[] { "DISCRIMINAÇÃO DOS SERVIÇOS", "" });
-            linhas.Add(new[] { discriminacao, "" });
-            double total = nota["total_nfse"] == DBNull.Value ? 0 : Convert.ToDouble(nota["total_nfse"]);
-            linhas.Add(new[] { "VALOR TOTAL DA NOTA", "R$ " + total.ToString("N2", new System.Globalization.CultureInfo("pt-BR")) + (valor_servico != "" ? "  (serviços: " + valor_servico + ")" : "") });
-
-            PrintDocument documento = new PrintDocument();
-            documento.DocumentName = "NFS-e " + numero_nfse + " - RPS " + nota["numero_rps"];
-            documento.PrintPage += delegate (object s, PrintPageEventArgs ev)
-            {
-                Font titulo = new Font("Arial", 12, FontStyle.Bold);
-                Font secao = new Font("Arial", 10, FontStyle.Bold);
-                Font normal = new Font("Arial", 10);
-                float esquerda = ev.MarginBounds.Left, topo = ev.MarginBounds.Top, largura = ev.MarginBounds.Width;
-                bool primeira = true;
-                foreach (string[] linha in linhas)
-                {
-                    if (primeira)
-                    {
-                        ev.Graphics.DrawString(linha[0], titulo, Brushes.Black, esquerda, topo);
-                        topo += 30;
-                        primeira = false;
-                    }
-                    else if (linha[1] == "" && linha[0] == linha[0].ToUpperInvariant() && linha[0] != "")
-                    {
-                        topo += 8;
-                        ev.Graphics.DrawLine(Pens.Black, esquerda, topo, esquerda + largura, topo);
-                        ev.Graphics.DrawString(linha[0], secao, Brushes.Black, esquerda, topo + 4);
-                        topo += 24;
-                    }
-                    else if (linha[1] == "")
-                    {
-                        RectangleF area = new RectangleF(esquerda, topo, largura, 200);
-                        SizeF tamanho = ev.Graphics.MeasureString(linha[0], normal, (int)largura);
-                        ev.Graphics.DrawString(linha[0], normal, Brushes.Black, area);
-                        topo += tamanho.Height + 6;
-                    }
-                    else
-                    {
-                        ev.Graphics.DrawString(linha[0] + ":", normal, Brushes.Black, esquerda, topo);
-                        ev.Graphics.DrawString(linha[1], normal, Brushes.Black, esquerda + 200, topo);
-                        topo += 20;
-                    }
-                }
-                ev.Graphics.DrawRectangle(Pens.Black, esquerda - 10, ev.MarginBounds.Top - 10, largura + 20, topo - ev.MarginBounds.Top + 20);
-                ev.HasMorePages = false;
-            };
-
-            using (PrintPreviewDialog visualizacao = new PrintPreviewDialog())
-            {
-                visualizacao.Document = documento;
-                visualizacao.Text = "DANFSE - " + documento.DocumentName;
-                visualizacao.Width = 900;
-                visualizacao.Height = 700;
-                visualizacao.ShowDialog(this);
-            }
+            ImprimeLinhas("DANFSE - NFS-e " + numero_nfse + " - RPS " + nota["numero_rps"], new List<string> {
+                numero_nfse > 0 ? "NOTA FISCAL DE SERVIÇO ELETRÔNICA - NFS-e" : "RECIBO PROVISÓRIO DE SERVIÇO - RPS", "",
+                "NFS-e Nº " + (numero_nfse > 0 ? numero_nfse.ToString() : "(ainda não gerada)") + "  RPS Nº " + nota["numero_rps"] +
+                    "  EMISSÃO " + (nota["data_emissao_nfse"] == DBNull.Value ? "" : Convert.ToDateTime(nota["data_emissao_nfse"]).ToString("dd/MM/yyyy")),
+                "CÓDIGO DE VERIFICAÇÃO: " + nota["protocolo_nfse"], "SITUAÇÃO: " + nota["situacao_nfse"], "",
+                "PRESTADOR: " + empresa["nome"] + "  CNPJ/CPF " + empresa["cgc_cic"] + "  INSCRIÇÃO MUNICIPAL " + empresa["inscricao_municipal"],
+                "  " + empresa["cidade"] + " - " + empresa["uf"], "",
+                "TOMADOR: " + nota["nome_nfse"] + "  CNPJ/CPF " + nota["cgc_cic_nfse"], "",
+                "DISCRIMINAÇÃO DOS SERVIÇOS:", "  " + discriminacao, "",
+                "VALOR TOTAL DA NOTA: " + nota["total_nfse"] + (valor_servico != "" ? "  (SERVIÇOS: " + valor_servico + ")" : "") });
         }
     }
 }

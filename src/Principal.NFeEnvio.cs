@@ -41,10 +41,10 @@ namespace MonitorFiscal
             return doc;
         }
 
-        private void AtualizaNota(string campos, DataRow nota, Dictionary<string, object> valores)
+        private void AtualizaNota(string campos, object numero, Dictionary<string, object> valores)
         {
             valores["empresa"] = Empresa;
-            valores["nota"] = nota["numero_nfe"];
+            valores["nota"] = Convert.ToInt32(numero);
             ConsultaSQL.RetornaUpdate("UPDATE nota SET " + campos + " WHERE empresa_id = @empresa AND uso = 6 AND modelo_nota = 9 AND nota = @nota", valores);
         }
 
@@ -81,7 +81,7 @@ namespace MonitorFiscal
                 string cStat = infProt["cStat"].InnerText, motivo = cStat + " - " + infProt["xMotivo"].InnerText;
                 if (cStat != "100")
                 {
-                    AtualizaNota("recibo_nfe = @recibo, motivo_erro_retorno_nfe = @motivo", nota,
+                    AtualizaNota("recibo_nfe = @recibo, motivo_erro_retorno_nfe = @motivo", nota["numero_nfe"],
                         new Dictionary<string, object> { { "recibo", recibo }, { "motivo", motivo } });
                     listaErrosNFe.Items.Add("NF-e " + numero + ": " + motivo);
                     return;
@@ -92,7 +92,7 @@ namespace MonitorFiscal
                 Directory.CreateDirectory(nfe.vPastaXMLEnviados);
                 string arquivoProc = Path.Combine(nfe.vPastaXMLEnviados, chave + "-procNFe.xml");
                 File.WriteAllText(arquivoProc, nfeProc);
-                AtualizaNota("recibo_nfe = @recibo, protocolo_nfe = @protocolo, nfe_chave_acesso = @chave, motivo_erro_retorno_nfe = '', xml = @xml", nota,
+                AtualizaNota("recibo_nfe = @recibo, protocolo_nfe = @protocolo, nfe_chave_acesso = @chave, motivo_erro_retorno_nfe = '', xml = @xml", nota["numero_nfe"],
                     new Dictionary<string, object> { { "recibo", recibo }, { "protocolo", protocolo }, { "chave", chave }, { "xml", nfeProc } });
                 listaResultadoEnvioNFe.Items.Add("NF-e " + numero + ": " + motivo + " - protocolo " + protocolo);
                 try
@@ -107,7 +107,7 @@ namespace MonitorFiscal
                 }
                 if (Settings.Default.envio_xml_nfe == "Sim" && nota["curva_abc"].ToString().Trim() != "" &&
                     utilitarios.EnviarEmail("NF-e " + numero, "Segue o XML da NF-e " + numero + ", chave " + chave + ".", true, nota["curva_abc"].ToString().Trim(), arquivoProc))
-                    AtualizaNota("email = true", nota, new Dictionary<string, object>());
+                    AtualizaNota("email = true", nota["numero_nfe"], new Dictionary<string, object>());
             }
             catch (Exception ex)
             {
@@ -201,8 +201,10 @@ namespace MonitorFiscal
         /// </summary>
         private void EventoNFe(DataRow nota, string tipo, string titulo)
         {
+            // Os valores saem da linha antes do diálogo: um timer pode refazer a lista enquanto ele está aberto.
+            string numero = nota["numero_nfe"].ToString(), protocolo = nota["protocolo_nfe"].ToString(), chave = ChaveNFe(nota);
             CancelarNFe dialogo = new CancelarNFe();
-            dialogo.lblNumeroNFeCancelar.Text = nota["numero_nfe"].ToString();
+            dialogo.lblNumeroNFeCancelar.Text = numero;
             dialogo.Text = titulo;
             dialogo.btnCancelarNFe.Click += delegate
             {
@@ -211,30 +213,25 @@ namespace MonitorFiscal
                 try
                 {
                     nota_eletronica nfe = NovaNotaEletronica();
-                    string chave = ChaveNFe(nota);
                     if (tipo == "INUTILIZAR")
                     {
-                        string serie = chave.Substring(22, 3), numero = nota["numero_nfe"].ToString();
+                        string serie = chave.Substring(22, 3);
                         string id = "ID" + nfe.vUF + DateTime.Now.ToString("yy") + Settings.Default.SettingCnpj + "55" + serie + numero.PadLeft(9, '0') + numero.PadLeft(9, '0');
                         nfe.inutilizacao(id, serie, numero, numero, texto);
                         XmlDocument retorno = Retorno(nfe);
                         resultado = Valor(retorno, "cStat") + " - " + Valor(retorno, "xMotivo");
                         if (Valor(retorno, "cStat") == "102")
-                            AtualizaNota("resposta_situacao = @resposta", nota, new Dictionary<string, object> { { "resposta", resultado + " - protocolo " + Valor(retorno, "nProt") } });
+                            AtualizaNota("resposta_situacao = @resposta", numero, new Dictionary<string, object> { { "resposta", resultado + " - protocolo " + Valor(retorno, "nProt") } });
                     }
                     else
                     {
-                        int sequencia = 1;
-                        if (tipo == "110110")
-                            sequencia = ConsultaSQL.RetornaDataSet("SELECT COUNT(*) + 1 AS seq FROM nota WHERE empresa_id = @empresa AND uso = 6 AND modelo_nota = 9 AND nota = @nota AND resposta_situacao LIKE '135%'",
-                                new Dictionary<string, object> { { "empresa", Empresa }, { "nota", nota["numero_nfe"] } }).Tables[0].Rows.Count;
-                        nfe.evento(chave, sequencia, tipo, texto, Settings.Default.SettingCnpj, nota["protocolo_nfe"].ToString());
+                        nfe.evento(chave, 1, tipo, texto, Settings.Default.SettingCnpj, protocolo);
                         XmlDocument retorno = Retorno(nfe);
                         resultado = Valor(retorno, "cStat") == "128" ? ((XmlElement)retorno.GetElementsByTagName("infEvento")[0])["cStat"].InnerText + " - " +
                             ((XmlElement)retorno.GetElementsByTagName("infEvento")[0])["xMotivo"].InnerText : Valor(retorno, "cStat") + " - " + Valor(retorno, "xMotivo");
                         nfe.retorno_evento(Empresa.ToString());
                         if (resultado.StartsWith("135") && tipo == "110111")
-                            AtualizaNota("status = false, motivo_cancelamento = @motivo", nota, new Dictionary<string, object> { { "motivo", texto } });
+                            AtualizaNota("status = false, motivo_cancelamento = @motivo", numero, new Dictionary<string, object> { { "motivo", texto } });
                     }
                 }
                 catch (Exception ex)
@@ -242,7 +239,7 @@ namespace MonitorFiscal
                     resultado = ex.Message;
                 }
                 dialogo.listresultadocancelamentoNFe.Items.Add(resultado);
-                (resultado.StartsWith("135") || resultado.StartsWith("102") ? listaResultadoEnvioNFe : listaErrosNFe).Items.Add("NF-e " + nota["numero_nfe"] + ": " + resultado);
+                (resultado.StartsWith("135") || resultado.StartsWith("102") ? listaResultadoEnvioNFe : listaErrosNFe).Items.Add("NF-e " + numero + ": " + resultado);
                 dialogo.btnCancelarNFe.Enabled = false;
             };
             dialogo.ShowDialog(this);
@@ -257,7 +254,7 @@ namespace MonitorFiscal
                 nfe.Consulta(ChaveNFe(nota));
                 XmlDocument retorno = Retorno(nfe);
                 resultado = Valor(retorno, "cStat") + " - " + Valor(retorno, "xMotivo");
-                AtualizaNota("resposta_situacao = @resposta", nota, new Dictionary<string, object> { { "resposta", resultado } });
+                AtualizaNota("resposta_situacao = @resposta", nota["numero_nfe"], new Dictionary<string, object> { { "resposta", resultado } });
                 nota["resposta_situacao"] = resultado;
             }
             catch (Exception ex)
@@ -295,10 +292,10 @@ namespace MonitorFiscal
                 linhas.Add("  " + prod["cProd"]?.InnerText + "  " + prod["xProd"]?.InnerText + "  " + prod["qCom"]?.InnerText + " " + prod["uCom"]?.InnerText + "  x " + prod["vUnCom"]?.InnerText + " = " + prod["vProd"]?.InnerText);
             linhas.Add("");
             linhas.Add("VALOR DOS PRODUTOS: " + Valor(doc, "vProd") + "   VALOR TOTAL DA NOTA: " + Valor(doc, "vNF"));
-            ImprimeLinhas(linhas);
+            ImprimeLinhas("DANFE - NF-e " + nota["numero_nfe"], linhas);
         }
 
-        private void ImprimeLinhas(List<string> linhas)
+        private void ImprimeLinhas(string titulo, List<string> linhas)
         {
             PrintDocument documento = new PrintDocument();
             documento.PrintPage += delegate (object s, PrintPageEventArgs p)
@@ -313,7 +310,7 @@ namespace MonitorFiscal
                     }
                 }
             };
-            using (PrintPreviewDialog previa = new PrintPreviewDialog { Document = documento, Width = 900, Height = 700 })
+            using (PrintPreviewDialog previa = new PrintPreviewDialog { Document = documento, Text = titulo, Width = 900, Height = 700 })
                 previa.ShowDialog(this);
         }
 

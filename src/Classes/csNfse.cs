@@ -339,7 +339,7 @@ namespace MonitorFiscal.Classes
                                 XmlElement element5 = (XmlElement)node5;
                                 // retorno_nota starts false, so a reply without a Cabecalho
                                 // element is treated as a failure.
-                                retorno_nota = Convert.ToBoolean(element5.GetElementsByTagName("sucesso")[0].InnerText);
+                                retorno_nota = Convert.ToBoolean(element5.GetElementsByTagName("Sucesso")[0].InnerText);
                             }
 
                             if (retorno_nota)

@@ -18,7 +18,7 @@ namespace MonitorFiscal.Tests
     {
         private const string Conexao = "Host=127.0.0.1;Port=5432;Database=erp;Username=monitor;Password=monitor";
         private static readonly Random sorteio = new Random();
-        private readonly Principal janela;
+        private Principal janela;
         private readonly int rps, pedido, nrocomum;
 
         public EnvioNFSeTests()
@@ -31,6 +31,11 @@ namespace MonitorFiscal.Tests
             pedido = n;
             nrocomum = n;
             CopiaVendaDoRps2();
+            Entra();
+        }
+
+        private void Entra()
+        {
             janela = Janela.Entrar();
             janela.Campo<DateTimePicker>("dtFimNFSe").Value = new DateTime(2026, 12, 31);
             janela.Campo<DateTimePicker>("dtInicioNFSe").Value = new DateTime(2026, 12, 1);
@@ -190,6 +195,84 @@ namespace MonitorFiscal.Tests
             Assert.Contains(vistas, v => v.Contains("E999") && v.Contains("já foi cancelada"));
             Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("E999"));
             Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
+        }
+
+        /// <summary>
+        /// O RPS da cópia no leiaute ABRASF 2.00 (Rps/InfDeclaracaoPrestacaoServico), o que o ERP grava
+        /// em nota.xml para a 4R: nota_servico.gerar_lote põe o XML do RPS como está dentro da ListaRps
+        /// do EnviarLoteRpsSincronoEnvio (namespace da ABRASF), sem declaração XML.
+        /// </summary>
+        private string RpsAbrasf2()
+        {
+            return "<Rps><InfDeclaracaoPrestacaoServico Id=\"RPS" + rps + "\"><Rps><IdentificacaoRps><Numero>" + rps + "</Numero><Serie>1</Serie><Tipo>1</Tipo></IdentificacaoRps>" +
+                "<DataEmissao>2026-12-08</DataEmissao><Status>1</Status></Rps><Competencia>2026-12-08</Competencia>" +
+                "<Servico><Valores><ValorServicos>320.00</ValorServicos><ValorIss>16.00</ValorIss><Aliquota>5.00</Aliquota></Valores><IssRetido>2</IssRetido>" +
+                "<ItemListaServico>14.02</ItemListaServico><Discriminacao>INSTALACAO DE REDE ESTRUTURADA x 1.00; CABO DE REDE CAT6 UTP AZUL x 20.00</Discriminacao>" +
+                "<CodigoMunicipio>3543402</CodigoMunicipio><ExigibilidadeISS>1</ExigibilidadeISS></Servico>" +
+                "<Prestador><CpfCnpj><Cnpj>11222333000181</Cnpj></CpfCnpj><InscricaoMunicipal>123456</InscricaoMunicipal></Prestador>" +
+                "<Tomador><IdentificacaoTomador><CpfCnpj><Cnpj>45723186000145</Cnpj></CpfCnpj></IdentificacaoTomador><RazaoSocial>ALFA EQUIPAMENTOS INDUSTRIAIS LTDA</RazaoSocial>" +
+                "<Endereco><Endereco>Rua Quinze de Novembro</Endereco><Numero>250</Numero><Bairro>Centro</Bairro><CodigoMunicipio>3550308</CodigoMunicipio><Uf>SP</Uf><Cep>01013001</Cep></Endereco>" +
+                "<Contato><Email>compras@alfa-equipamentos.example</Email></Contato></Tomador>" +
+                "<OptanteSimplesNacional>1</OptanteSimplesNacional><IncentivoFiscal>2</IncentivoFiscal></InfDeclaracaoPrestacaoServico></Rps>";
+        }
+
+        /// <summary>
+        /// Gerador 5 (4R Sistemas, ABRASF 2.00): o envio é síncrono, o RPS fecha na hora com o número e
+        /// o código de verificação da NFS-e, sem consulta de lote, e o lote (item 50) avança. O
+        /// cancelamento (K02) estorna a venda; o segundo é recusado e o erro da prefeitura aparece.
+        /// A empresa volta ao gerador 1 no fim, que é o que os outros testes esperam.
+        /// </summary>
+        [Fact]
+        public void Envio4RFechaNaHoraECancelamentoEstornaAVenda()
+        {
+            Valor("UPDATE empresa SET gerador_nfse = 5 WHERE empresa_id = 1");
+            try
+            {
+                Valor("UPDATE nota SET xml = @p1 WHERE empresa_id = 1 AND uso = 12 AND nota = @p0", rps, RpsAbrasf2());
+                janela.Close();
+                Entra();
+                Assert.Equal(5, janela.gerador_nfse);
+                int lote = Convert.ToInt32(Valor("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 50"));
+                Assert.Equal("A SER ENVIADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
+
+                EnviaPeloBotao();
+
+                Assert.Empty(Itens("listaErrosNFSe"));
+                int numero = Convert.ToInt32(Valor("SELECT numero FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+                string protocolo = (string)Valor("SELECT protocolo_nfe FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps);
+                Assert.True(numero > 0);
+                Assert.False(string.IsNullOrEmpty(protocolo));
+                Assert.Equal(lote + 1, Convert.ToInt32(Valor("SELECT lote_nfe FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps)));
+                Assert.NotEqual("", (string)Valor("SELECT recibo_nfe FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+                Assert.Equal(lote + 1, Convert.ToInt32(Valor("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 50")));
+
+                DataRowView linha = (DataRowView)LinhaDoRps().DataBoundItem;
+                Assert.Equal("FECHADA", linha["situacao_nfse"]);
+                Assert.Equal(numero, (int)linha["numero_nfse"]);
+                Assert.Equal(protocolo, linha["protocolo_nfse"]);
+
+                decimal estoque = Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1"));
+                List<string> vistas = Clica("colCancelarNFSe", "");
+                Assert.Contains(vistas, v => v.Contains("DESEJA CANCELAR"));
+                Assert.Contains(vistas, v => v.Contains("CANCELADA NA PREFEITURA"));
+
+                Aguarda(() => !(bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
+                Assert.False((bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
+                Aguarda(() => Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")) == estoque + 20);
+                Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
+                Assert.False((bool)Valor("SELECT status FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+                Assert.Equal("CANCELADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
+
+                ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"] = "FECHADA";
+                vistas = Clica("colCancelarNFSe", "");
+                Assert.Contains(vistas, v => v.Contains("E999") && v.Contains("já foi cancelada"));
+                Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("E999"));
+                Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
+            }
+            finally
+            {
+                Valor("UPDATE empresa SET gerador_nfse = 1 WHERE empresa_id = 1");
+            }
         }
 
         [Fact]

@@ -98,5 +98,20 @@ namespace MonitorFiscal.Tests
             Assert.Equal("P", situacao("", true, "", "", "", "351"));
             Assert.Equal("AE", situacao("", true, "", "", "", ""));
         }
+    
+
+        [Fact]
+        public void XmlEDanfeAbremParaUmaLinha()
+        {
+            janela.Campo<TextBox>("txtPesquisarNFe").Text = "2";
+            janela.Evento("btnPesquisarNumeroNFe_Click");
+            DataGridView grid = janela.Campo<DataGridView>("gridNFe");
+            var vistas = Janela.Responder(() =>
+            {
+                janela.Evento("gridNFe_CellClick", new DataGridViewCellEventArgs(grid.Columns["visualizar_xml_nfe"].Index, 0));
+                janela.Evento("gridNFe_CellClick", new DataGridViewCellEventArgs(grid.Columns["visualizar_danfe"].Index, 0));
+            });
+            Assert.Equal(new[] { "XML da NF-e 2: ", "DANFE - NF-e 2: " }, vistas);
+        }
     }
 }

@@ -123,5 +123,44 @@ namespace MonitorFiscal.Tests
                 System.IO.Directory.Delete(pasta, true);
             }
         }
+    
+
+        private static string Chave(int numero)
+        {
+            string chave = "3526121122233300018155001" + numero.ToString().PadLeft(9, '0') + "1" + (numero * 10000000 + 827316);
+            int soma = 0;
+            for (int i = 0; i < chave.Length; i++)
+                soma += (chave[chave.Length - 1 - i] - '0') * (i % 8 + 2);
+            int resto = soma % 11;
+            return chave + (resto < 2 ? 0 : 11 - resto);
+        }
+
+        [Fact]
+        public void EnvioAutomaticoMandaANotaPendenteSemClique()
+        {
+            Settings.Default.certificado = "CN=EMPRESA EXEMPLO LTDA:11222333000181, O=EMPRESA EXEMPLO LTDA, C=BR";
+            Settings.Default.servidor_contabilidade = "127.0.0.1";
+            Settings.Default.envio_xml_nfe = "Sim";
+            Principal janela = Janela.Entrar();
+            string chave = Chave(7);
+            const string onde = " FROM nota WHERE empresa_id = 1 AND uso = 6 AND modelo_nota = 9 AND nota = 7";
+            try
+            {
+                janela.ConsultaSQL.RetornaUpdate("INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (77, 'CLIENTE DO ENVIO AUTOMATICO', '55555555000155')");
+                janela.ConsultaSQL.RetornaUpdate("INSERT INTO nota (empresa_id, uso, modelo_nota, nota, serie, numero, pedido, cliente_id, data_emissao, total, status, estornada, xml) " +
+                    "SELECT empresa_id, uso, modelo_nota, 7, serie, numero, pedido, 77, data_emissao, total, true, false, replace(replace(replace(xml, @antiga, @nova), '<nNF>2</nNF>', '<nNF>7</nNF>'), '<cNF>17364025</cNF>', @cnf)" + onde.Replace("nota = 7", "nota = 2"),
+                    new Dictionary<string, object> { { "antiga", "NFe35261211222333000181550010000000021173640253" }, { "nova", "NFe" + chave }, { "cnf", "<cNF>" + chave.Substring(35, 8) + "</cNF>" } });
+                typeof(Principal).GetField("clienteNFe", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(janela, "55555555000155");
+                Assert.True(janela.Campo<Timer>("timer1").Enabled);
+                janela.Evento("timer1_Tick");
+                Assert.True(janela.ConsultaSQL.RetornaDataSet("SELECT protocolo_nfe" + onde).Tables[0].Rows[0][0].ToString() != "",
+                    string.Join(" | ", System.Linq.Enumerable.Cast<object>(janela.Campo<ListBox>("listaErrosNFe").Items)));
+            }
+            finally
+            {
+                janela.ConsultaSQL.RetornaUpdate("DELETE" + onde + "; DELETE FROM diversos WHERE record_id = 77");
+                janela.Close();
+            }
+        }
     }
 }
