@@ -312,7 +312,7 @@ namespace MonitorFiscal
                 if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0 || !ds.Tables[0].Columns.Contains("versao"))
                     throw new Exception("O servidor não informou a versão do sistema.");
                 versao_servidor = ds.Tables[0].Rows[0]["versao"].ToString().Trim();
-                Version atual = new Version(Regex.Match(Application.ProductVersion, @"^\d+(\.\d+)+").Value);
+                Version atual = new Version(Application.ProductVersion);
                 Version nova = new Version(versao_servidor);
                 if (nova > atual)
                     mensagem = "Há uma nova versão do sistema: v " + versao_servidor + " (em uso: v " + Application.ProductVersion + ").\nEntre em contato com o suporte para atualizar.";
