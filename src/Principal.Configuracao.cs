@@ -275,9 +275,9 @@ namespace MonitorFiscal
                 if (!certificado.SelecionarCertificado())
                     return;
             }
-            catch (NotImplementedException)
+            catch (NotImplementedException ex)
             {
-                MessageBox.Show("A seleção de certificado digital não está disponível neste sistema operacional (Mono).\nInforme o certificado na configuração.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("A seleção de certificado digital não está disponível neste sistema (Mono): " + ex.Message, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             Settings.Default.certificado = certificado.oCertificado.Subject;
