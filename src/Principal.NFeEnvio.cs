@@ -225,6 +225,7 @@ namespace MonitorFiscal
                     }
                     else
                     {
+                        nfe.Tipo_Cancelamento = 2;
                         nfe.evento(chave, 1, tipo, texto, Settings.Default.SettingCnpj, protocolo);
                         XmlDocument retorno = Retorno(nfe);
                         resultado = Valor(retorno, "cStat") == "128" ? ((XmlElement)retorno.GetElementsByTagName("infEvento")[0])["cStat"].InnerText + " - " +

@@ -69,6 +69,8 @@ namespace MonitorFiscal.Tests
 
             Clica("cceNFe", 1, "Onde se le caixa leia-se pacote com 10");
             Assert.Contains("135", Lista("listaResultadoEnvioNFe").Split('\n').Last());
+            Assert.Equal(1, janela.ConsultaSQL.RetornaDataSet("SELECT * FROM atividade_economica WHERE situacao = 26 AND mensagem = @chave",
+                new System.Collections.Generic.Dictionary<string, object> { { "chave", chave } }).Tables[0].Rows.Count);
 
             var consulta = Clica("consultar_protocolo_nfe", 1);
             Assert.Contains(consulta, m => m.Contains("100"));
