@@ -4,6 +4,10 @@
 # (python3-aiosmtpd) on 127.0.0.1:2525; waits until the servers answer.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+# A fresh start: the stand-ins keep what they have seen in memory, the database is reloaded.
+pkill -f 'Servidores.exe --porta 8085' || true
+pkill -f 'aiosmtpd -n -l 127.0.0.1:2525' || true
+sleep 0.5
 mono stubs/Servidores/bin/Debug/net48/Servidores.exe --porta 8085 \
   --banco "Host=127.0.0.1;Port=5432;Database=erp;Username=monitor;Password=monitor" > /tmp/servidores.log 2>&1 &
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 > /tmp/smtp.log 2>&1 &
