@@ -26,5 +26,20 @@ namespace MonitorFiscal.Tests
                 janela.Close();
             }
         }
+    
+
+        [Fact]
+        public void CliqueNaBandejaTrazAJanelaESairFecha()
+        {
+            Principal janela = Janela.Abrir();
+            bool fechou = false;
+            janela.FormClosed += delegate { fechou = true; };
+            janela.Hide();
+            janela.Evento("notifyIcon1_Click");
+            Assert.True(janela.Visible);
+            janela.Evento("pissair_Click");
+            Assert.True(fechou);
+            Assert.False(janela.Campo<Timer>("relogio").Enabled);
+        }
     }
 }
