@@ -205,11 +205,6 @@ namespace MonitorFiscal
             return true;
         }
 
-        private void AtualizaListaNFSe()
-        {
-            refazPesquisaNFSe();
-        }
-
         private void btnEnviarNFSe_Click(object sender, EventArgs e)
         {
             gridNFSe.EndEdit();
@@ -237,7 +232,7 @@ namespace MonitorFiscal
             {
                 Cursor = Cursors.Default;
             }
-            AtualizaListaNFSe();
+            refazPesquisaNFSe();
         }
 
         private void gridNFSe_CellClick_1(object sender, DataGridViewCellEventArgs e)
@@ -262,7 +257,7 @@ namespace MonitorFiscal
                     {
                         Cursor = Cursors.Default;
                     }
-                    AtualizaListaNFSe();
+                    refazPesquisaNFSe();
                     break;
 
                 case "colCancelarNFSe":
@@ -305,7 +300,7 @@ namespace MonitorFiscal
                         listaErrosNFSe.Items.Add("NFS-e " + numero_nfse + " (RPS " + numero_rps + ") - " + erro.Replace("\n\n", " ").Replace("\n", " "));
                         MessageBox.Show(erro, "Cancelar NFS-e", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-                    AtualizaListaNFSe();
+                    refazPesquisaNFSe();
                     break;
 
                 case "visualizar_xml_nfse":
