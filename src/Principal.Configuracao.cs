@@ -30,9 +30,12 @@ namespace MonitorFiscal
                 rotulos[i].SetBounds(10, 32 + i * 36, 190, 30);
                 campos[i].Location = new Point(205, 32 + i * 36);
             }
-            chSSL.Location = new Point(txtIP.Right + 10, 32);
+            chSSL.Location = new Point(txtPorta.Right + 10, txtPorta.Top);
             groupBoxCustom1.Location = new Point(pnConfiguracao.Width - groupBoxCustom1.Width - 10, 32);
-            rbManual.Location = new Point(rbAutomatico.Left, rbAutomatico.Top - 25);
+            // Os dois rádios ficam um sob o outro, abaixo da borda de cima do grupo.
+            rbManual.Anchor = rbAutomatico.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            rbManual.Location = new Point(12, 12);
+            rbAutomatico.Location = new Point(12, 40);
             groupBoxCustom2.Location = new Point(pnConfiguracao.Width - groupBoxCustom2.Width - 10, groupBoxCustom1.Bottom + 10);
             pnConfiguracao.BringToFront();
         }

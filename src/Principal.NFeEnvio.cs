@@ -105,7 +105,7 @@ namespace MonitorFiscal
                 {
                     listaErrosNFe.Items.Add("NF-e " + numero + ": cópia para a contabilidade - " + ex.Message);
                 }
-                if (Settings.Default.envio_xml_nfe == "Sim" && nota["curva_abc"].ToString().Trim() != "" &&
+                if (nota["curva_abc"].ToString().Trim() != "" &&
                     utilitarios.EnviarEmail("NF-e " + numero, "Segue o XML da NF-e " + numero + ", chave " + chave + ".", true, nota["curva_abc"].ToString().Trim(), arquivoProc))
                     AtualizaNota("email = true", nota["numero_nfe"], new Dictionary<string, object>());
             }

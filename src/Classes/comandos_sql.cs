@@ -386,6 +386,8 @@ namespace MonitorFiscal.Classes
         }
         public long RetornaUpdate(string str_, Dictionary<string, object> parametros)
         {
+            if (!Principal.principal.banco_local)
+                return RetornaUpdate(ComValores(str_, parametros));
             con = new NpgsqlConnection(connString);
             try
             {
@@ -422,14 +424,7 @@ namespace MonitorFiscal.Classes
         public DataSet RetornaDataSet(string str_, Dictionary<string, object> parametros)
         {
             if (!Principal.principal.banco_local)
-            {
-                foreach (var item in parametros)
-                {
-                    string valor = item.Value is string ? "'" + item.Value.ToString().Replace("'", "''") + "'" : item.Value is DateTime ? "'" + ((DateTime)item.Value).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" : Convert.ToString(item.Value, System.Globalization.CultureInfo.InvariantCulture);
-                    str_ = System.Text.RegularExpressions.Regex.Replace(str_, "@" + item.Key + @"\b", valor.Replace("$", "$$"));
-                }
-                return RetornaDataSet(str_);
-            }
+                return RetornaDataSet(ComValores(str_, parametros));
             con = new NpgsqlConnection(connString);
             try
             {
@@ -463,6 +458,16 @@ namespace MonitorFiscal.Classes
                 con.Close();
                 con.Dispose();
             }
+        }
+        /// <summary>O serviço do data center recebe só o texto do comando: os parâmetros vão nele como literais.</summary>
+        private static string ComValores(string str_, Dictionary<string, object> parametros)
+        {
+            foreach (var item in parametros)
+            {
+                string valor = item.Value is string ? "'" + item.Value.ToString().Replace("'", "''") + "'" : item.Value is DateTime ? "'" + ((DateTime)item.Value).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" : Convert.ToString(item.Value, System.Globalization.CultureInfo.InvariantCulture);
+                str_ = System.Text.RegularExpressions.Regex.Replace(str_, "@" + item.Key + @"\b", valor.Replace("$", "$$"));
+            }
+            return str_;
         }
         public long RetornaUpdateErros(string str_, Dictionary<string, object> parametros)
         {

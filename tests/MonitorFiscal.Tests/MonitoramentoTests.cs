@@ -92,7 +92,7 @@ namespace MonitorFiscal.Tests
             }
         }
         [Fact]
-        public void XmlCopiadoNaPastaMonitoradaEEnviadoEAutorizado()
+        public void XmlCopiadoNaPastaMonitoradaEAutorizadoEGravadoPeloDataCenter()
         {
             string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "monitor_nfe_" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(pasta);
@@ -100,7 +100,7 @@ namespace MonitorFiscal.Tests
             Settings.Default.servidor_contabilidade = "127.0.0.1";
             Settings.Default.monitora_nfe = "Sim";
             Settings.Default.pasta_nfe = pasta;
-            Principal janela = Janela.Entrar();
+            Principal janela = Janela.Entrar(dataCenter: true);
             const string campos = "recibo_nfe, protocolo_nfe, nfe_chave_acesso, motivo_erro_retorno_nfe, resposta_situacao, xml, email";
             const string onde = " WHERE empresa_id = 1 AND uso = 6 AND modelo_nota = 9 AND nota = 5";
             System.Data.DataRow antes = janela.ConsultaSQL.RetornaDataSet("SELECT " + campos + " FROM nota" + onde).Tables[0].Rows[0];

@@ -59,7 +59,7 @@ namespace MonitorFiscal.Tests
             Settings.Default.smtp = "127.0.0.1";
             Settings.Default.porta_email = "2525";
             Settings.Default.email = "fiscal@empresa-exemplo.com.br";
-            Settings.Default.envio_xml_nfe = "Sim";
+            Settings.Default.envio_xml_nfe = "Não";
             Clica("enviarNFe", 1);
             Assert.True(Lista("listaErrosNFe") == "", Lista("listaErrosNFe"));
             Assert.Equal("A", Principal.SituacaoNFe(Nota(1)));
