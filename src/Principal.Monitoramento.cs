@@ -82,7 +82,7 @@ namespace MonitorFiscal
             }
             catch (Exception ex)
             {
-                listaErrosNFe.Items.Add(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - ENVIO AUTOMÁTICO: " + ex.Message);
+                AdicionaNaLista(listaErrosNFe, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - ENVIO AUTOMÁTICO: " + ex.Message);
             }
             finally
             {
@@ -104,7 +104,7 @@ namespace MonitorFiscal
             }
             catch (Exception ex)
             {
-                listaErrosNFSe.Items.Add(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - ENVIO AUTOMÁTICO: " + ex.Message);
+                AdicionaNaLista(listaErrosNFSe, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - ENVIO AUTOMÁTICO: " + ex.Message);
             }
             finally
             {
@@ -128,7 +128,7 @@ namespace MonitorFiscal
             }
             catch (Exception ex)
             {
-                listaErrosNFSe.Items.Add(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - CONSULTA DE LOTE: " + ex.Message);
+                AdicionaNaLista(listaErrosNFSe, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - CONSULTA DE LOTE: " + ex.Message);
             }
             finally
             {
@@ -231,7 +231,7 @@ namespace MonitorFiscal
                     return (chave != "" && nota["arquivo_nfe"].ToString().Replace("NFe", "") == chave) || Convert.ToInt32(nota["numero_nfe"]) == numero;
                 }) == 0)
             {
-                listaErrosNFe.Items.Add(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - NENHUMA NF-E ENCONTRADA PARA O ARQUIVO " + Path.GetFileName(caminho));
+                AdicionaNaLista(listaErrosNFe, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - NENHUMA NF-E ENCONTRADA PARA O ARQUIVO " + Path.GetFileName(caminho));
                 return;
             }
             btnEnviarNFe_Click(this, EventArgs.Empty);
@@ -256,7 +256,7 @@ namespace MonitorFiscal
             PesquisaNFSe("n.nota = @numero", new Dictionary<string, object> { { "numero", numero } });
             if (SelecionaLinhas(gridNFSe, "selecionarNFSe", delegate (DataRow nota) { return Convert.ToInt32(nota["numero_rps"]) == numero; }) == 0)
             {
-                listaErrosNFSe.Items.Add(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - NENHUM RPS ENCONTRADO PARA O ARQUIVO " + Path.GetFileName(caminho));
+                AdicionaNaLista(listaErrosNFSe, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - NENHUM RPS ENCONTRADO PARA O ARQUIVO " + Path.GetFileName(caminho));
                 return;
             }
             btnEnviarNFSe_Click(this, EventArgs.Empty);

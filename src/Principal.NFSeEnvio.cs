@@ -47,7 +47,7 @@ namespace MonitorFiscal
             if (!string.IsNullOrEmpty(falha) || string.IsNullOrEmpty(consulta_lote.XMLRetorno))
             {
                 // Sem resposta legível: o lote continua a ser consultado depois.
-                listaErrosNFSe.Items.Add("RPS " + numero_rps + " - CONSULTA DO LOTE " + recibo + ": " + (string.IsNullOrEmpty(falha) ? "O SERVIDOR DA PREFEITURA NÃO RETORNOU NADA!" : falha));
+                AdicionaNaLista(listaErrosNFSe, "RPS " + numero_rps + " - CONSULTA DO LOTE " + recibo + ": " + (string.IsNullOrEmpty(falha) ? "O SERVIDOR DA PREFEITURA NÃO RETORNOU NADA!" : falha));
                 return;
             }
 
@@ -112,13 +112,13 @@ namespace MonitorFiscal
                     rows[0]["protocolo_nfse"] = protocolo_nfse;
                     rows[0]["motivo_erro_retorno_nfse"] = "";
                 }
-                listaResultadoEnvioNFSe.Items.Add("RPS " + numero_rps + " - NFS-e " + numero_nfse + " GERADA. CÓDIGO DE VERIFICAÇÃO: " + protocolo_nfse);
+                AdicionaNaLista(listaResultadoEnvioNFSe, "RPS " + numero_rps + " - NFS-e " + numero_nfse + " GERADA. CÓDIGO DE VERIFICAÇÃO: " + protocolo_nfse);
                 notifyIcon5.ShowBalloonTip(5000, "Informação", "RPS " + numero_rps + " PROTOCOLADO: NFS-e " + numero_nfse + ".", ToolTipIcon.Info);
             }
             else if (EmProcessamentoNFSe(codigo, mensagem, situacao_lote))
             {
                 // Lote ainda não processado pela prefeitura: esperar continua true.
-                listaResultadoEnvioNFSe.Items.Add("RPS " + numero_rps + " - LOTE " + recibo + " EM PROCESSAMENTO NA PREFEITURA.");
+                AdicionaNaLista(listaResultadoEnvioNFSe, "RPS " + numero_rps + " - LOTE " + recibo + " EM PROCESSAMENTO NA PREFEITURA.");
             }
             else
             {
@@ -132,7 +132,7 @@ namespace MonitorFiscal
                     rows[0]["situacao_nfse"] = "ERRO NA TRANSMISSÃO";
                     rows[0]["motivo_erro_retorno_nfse"] = motivo_erro_retorno;
                 }
-                listaErrosNFSe.Items.Add("RPS " + numero_rps + " - " + motivo_erro_retorno.Replace("\n", " "));
+                AdicionaNaLista(listaErrosNFSe, "RPS " + numero_rps + " - " + motivo_erro_retorno.Replace("\n", " "));
             }
             PintaGridNFSe();
         }
@@ -176,13 +176,13 @@ namespace MonitorFiscal
             string situacao = nota["situacao_nfse"].ToString();
             if (situacao == "FECHADA" || situacao == "CANCELADA")
             {
-                listaErrosNFSe.Items.Add("RPS " + numero_rps + " - JÁ ESTÁ " + situacao + ". NÃO FOI ENVIADO.");
+                AdicionaNaLista(listaErrosNFSe, "RPS " + numero_rps + " - JÁ ESTÁ " + situacao + ". NÃO FOI ENVIADO.");
                 return false;
             }
             string xml = nota["xml_nfse"].ToString();
             if (string.IsNullOrEmpty(xml.Trim()))
             {
-                listaErrosNFSe.Items.Add("RPS " + numero_rps + " - SEM XML PARA ENVIAR.");
+                AdicionaNaLista(listaErrosNFSe, "RPS " + numero_rps + " - SEM XML PARA ENVIAR.");
                 return false;
             }
 
@@ -198,10 +198,10 @@ namespace MonitorFiscal
             string erro = envio.msg_erro.Replace("-", "").Trim();
             if (erro != "")
             {
-                listaErrosNFSe.Items.Add("RPS " + numero_rps + " - " + envio.msg_erro.Replace("\n", " "));
+                AdicionaNaLista(listaErrosNFSe, "RPS " + numero_rps + " - " + envio.msg_erro.Replace("\n", " "));
                 return false;
             }
-            listaResultadoEnvioNFSe.Items.Add("RPS " + numero_rps + " - ENVIADO À PREFEITURA.");
+            AdicionaNaLista(listaResultadoEnvioNFSe, "RPS " + numero_rps + " - ENVIADO À PREFEITURA.");
             return true;
         }
 
@@ -291,13 +291,13 @@ namespace MonitorFiscal
 
                     if (cancelada)
                     {
-                        listaResultadoEnvioNFSe.Items.Add("NFS-e " + numero_nfse + " (RPS " + numero_rps + ") CANCELADA. VENDA ESTORNADA.");
+                        AdicionaNaLista(listaResultadoEnvioNFSe, "NFS-e " + numero_nfse + " (RPS " + numero_rps + ") CANCELADA. VENDA ESTORNADA.");
                         MessageBox.Show("NFS-e " + numero_nfse + " CANCELADA NA PREFEITURA. A VENDA FOI ESTORNADA.", "Cancelar NFS-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
                         string erro = string.IsNullOrEmpty(cancelamento.msg_erro) ? "A PREFEITURA NÃO CONFIRMOU O CANCELAMENTO." : cancelamento.msg_erro;
-                        listaErrosNFSe.Items.Add("NFS-e " + numero_nfse + " (RPS " + numero_rps + ") - " + erro.Replace("\n\n", " ").Replace("\n", " "));
+                        AdicionaNaLista(listaErrosNFSe, "NFS-e " + numero_nfse + " (RPS " + numero_rps + ") - " + erro.Replace("\n\n", " ").Replace("\n", " "));
                         MessageBox.Show(erro, "Cancelar NFS-e", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     refazPesquisaNFSe();

@@ -188,14 +188,31 @@ namespace MonitorFiscal
             gridNFe.EndEdit();
         }
 
+        /// <summary>Põe o texto numa lista do rodapé e mostra a lista com o rótulo e o Limpar dela (o designer os esconde).</summary>
+        private void AdicionaNaLista(ListBox lista, string texto)
+        {
+            lista.Items.Add(texto);
+            MostraLista(lista, true);
+        }
+
+        private void MostraLista(ListBox lista, bool visivel)
+        {
+            Control rotulo = lista == listaResultadoEnvioNFe ? label70 : lista == listaErrosNFe ? label71 : lista == listaResultadoEnvioNFSe ? label75 : label74;
+            Control limpar = lista == listaResultadoEnvioNFe ? btnLimparResultadoNFe : lista == listaErrosNFe ? btnLimparListaErrosNFe :
+                lista == listaResultadoEnvioNFSe ? btnLimparResultadoNFSe : btnLimparListaErrosNFSe;
+            lista.Visible = rotulo.Visible = limpar.Visible = visivel;
+        }
+
         private void btnLimparResultadoNFe_Click(object sender, EventArgs e)
         {
             listaResultadoEnvioNFe.Items.Clear();
+            MostraLista(listaResultadoEnvioNFe, false);
         }
 
         private void btnLimparListaErrosNFe_Click(object sender, EventArgs e)
         {
             listaErrosNFe.Items.Clear();
+            MostraLista(listaErrosNFe, false);
         }
 
         private void flatTabControl1_Selected(object sender, TabControlEventArgs e)

@@ -24,6 +24,7 @@ namespace MonitorFiscal
             certificado certificado = new certificado();
             certificado.pega_certificado();
             nfe.oCertificado = certificado.oCertificado;
+            nfe.utilizar_ssl = Settings.Default.ssl_nfe;
             return nfe;
         }
 
@@ -55,7 +56,7 @@ namespace MonitorFiscal
             string situacao = SituacaoNFe(nota);
             if (situacao == "A" || situacao == "C" || situacao == "I")
             {
-                listaErrosNFe.Items.Add("NF-e " + numero + ": já " + (situacao == "A" ? "autorizada" : situacao == "C" ? "cancelada" : "inutilizada") + ", não é enviada de novo.");
+                AdicionaNaLista(listaErrosNFe, "NF-e " + numero + ": já " + (situacao == "A" ? "autorizada" : situacao == "C" ? "cancelada" : "inutilizada") + ", não é enviada de novo.");
                 return;
             }
             try
@@ -83,7 +84,7 @@ namespace MonitorFiscal
                 {
                     AtualizaNota("recibo_nfe = @recibo, motivo_erro_retorno_nfe = @motivo", nota["numero_nfe"],
                         new Dictionary<string, object> { { "recibo", recibo }, { "motivo", motivo } });
-                    listaErrosNFe.Items.Add("NF-e " + numero + ": " + motivo);
+                    AdicionaNaLista(listaErrosNFe, "NF-e " + numero + ": " + motivo);
                     return;
                 }
                 string chave = infProt["chNFe"].InnerText, protocolo = infProt["nProt"].InnerText;
@@ -94,7 +95,7 @@ namespace MonitorFiscal
                 File.WriteAllText(arquivoProc, nfeProc);
                 AtualizaNota("recibo_nfe = @recibo, protocolo_nfe = @protocolo, nfe_chave_acesso = @chave, motivo_erro_retorno_nfe = '', xml = @xml", nota["numero_nfe"],
                     new Dictionary<string, object> { { "recibo", recibo }, { "protocolo", protocolo }, { "chave", chave }, { "xml", nfeProc } });
-                listaResultadoEnvioNFe.Items.Add("NF-e " + numero + ": " + motivo + " - protocolo " + protocolo);
+                AdicionaNaLista(listaResultadoEnvioNFe, "NF-e " + numero + ": " + motivo + " - protocolo " + protocolo);
                 try
                 {
                     nfe.InsereNotaContabilidade(Settings.Default.SettingCnpj, dtDadosEmpresa.Rows[0]["nome"].ToString(), Convert.ToInt32(numero), nfeProc, DateTime.Now, chave,
@@ -103,7 +104,7 @@ namespace MonitorFiscal
                 }
                 catch (Exception ex)
                 {
-                    listaErrosNFe.Items.Add("NF-e " + numero + ": cópia para a contabilidade - " + ex.Message);
+                    AdicionaNaLista(listaErrosNFe, "NF-e " + numero + ": cópia para a contabilidade - " + ex.Message);
                 }
                 if (nota["curva_abc"].ToString().Trim() != "" &&
                     utilitarios.EnviarEmail("NF-e " + numero, "Segue o XML da NF-e " + numero + ", chave " + chave + ".", true, nota["curva_abc"].ToString().Trim(), arquivoProc))
@@ -111,7 +112,7 @@ namespace MonitorFiscal
             }
             catch (Exception ex)
             {
-                listaErrosNFe.Items.Add("NF-e " + numero + ": " + ex.Message);
+                AdicionaNaLista(listaErrosNFe, "NF-e " + numero + ": " + ex.Message);
             }
         }
 
@@ -213,10 +214,12 @@ namespace MonitorFiscal
                 try
                 {
                     nota_eletronica nfe = NovaNotaEletronica();
+                    nfe.numero_nfe = Convert.ToInt32(numero);
                     if (tipo == "INUTILIZAR")
                     {
+                        // CriarArqXMLInutilizacao põe o "ID" na frente.
                         string serie = chave.Substring(22, 3);
-                        string id = "ID" + nfe.vUF + DateTime.Now.ToString("yy") + Settings.Default.SettingCnpj + "55" + serie + numero.PadLeft(9, '0') + numero.PadLeft(9, '0');
+                        string id = nfe.vUF + DateTime.Now.ToString("yy") + Settings.Default.SettingCnpj + "55" + serie + numero.PadLeft(9, '0') + numero.PadLeft(9, '0');
                         nfe.inutilizacao(id, serie, numero, numero, texto);
                         XmlDocument retorno = Retorno(nfe);
                         resultado = Valor(retorno, "cStat") + " - " + Valor(retorno, "xMotivo");
@@ -231,7 +234,7 @@ namespace MonitorFiscal
                         resultado = Valor(retorno, "cStat") == "128" ? ((XmlElement)retorno.GetElementsByTagName("infEvento")[0])["cStat"].InnerText + " - " +
                             ((XmlElement)retorno.GetElementsByTagName("infEvento")[0])["xMotivo"].InnerText : Valor(retorno, "cStat") + " - " + Valor(retorno, "xMotivo");
                         nfe.retorno_evento(Empresa.ToString());
-                        if (resultado.StartsWith("135") && tipo == "110111")
+                        if ((resultado.StartsWith("135") || resultado.StartsWith("155")) && tipo == "110111")
                             AtualizaNota("status = false, motivo_cancelamento = @motivo", numero, new Dictionary<string, object> { { "motivo", texto } });
                     }
                 }
@@ -240,7 +243,7 @@ namespace MonitorFiscal
                     resultado = ex.Message;
                 }
                 dialogo.listresultadocancelamentoNFe.Items.Add(resultado);
-                (resultado.StartsWith("135") || resultado.StartsWith("102") ? listaResultadoEnvioNFe : listaErrosNFe).Items.Add("NF-e " + numero + ": " + resultado);
+                AdicionaNaLista(resultado.StartsWith("135") || resultado.StartsWith("155") || resultado.StartsWith("102") ? listaResultadoEnvioNFe : listaErrosNFe, "NF-e " + numero + ": " + resultado);
                 dialogo.btnCancelarNFe.Enabled = false;
             };
             dialogo.ShowDialog(this);
@@ -262,7 +265,7 @@ namespace MonitorFiscal
             {
                 resultado = ex.Message;
             }
-            listaResultadoEnvioNFe.Items.Add("NF-e " + nota["numero_nfe"] + " na SEFAZ: " + resultado);
+            AdicionaNaLista(listaResultadoEnvioNFe, "NF-e " + nota["numero_nfe"] + " na SEFAZ: " + resultado);
             MessageBox.Show(resultado, "Consulta na SEFAZ", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -315,12 +318,12 @@ namespace MonitorFiscal
                 previa.ShowDialog(this);
         }
 
-        private void MostraStatus(PictureBox ligado, PictureBox desligado, Label rotulo)
+        private void MostraStatus(PictureBox ligado, PictureBox desligado, Label rotulo, Func<nota_eletronica, string> consulta)
         {
             string status;
             try
             {
-                status = NovaNotaEletronica().VerStatusServico();
+                status = consulta(NovaNotaEletronica());
             }
             catch (Exception ex)
             {
@@ -332,24 +335,48 @@ namespace MonitorFiscal
             rotulo.Text = status;
         }
 
+        private static string MotivoStatus(XmlNode retorno)
+        {
+            return retorno.SelectSingleNode(".//*[local-name()='xMotivo']").InnerText;
+        }
+
         private void picchecarnfe_Click(object sender, EventArgs e)
         {
-            MostraStatus(piconnfe, picoffnfe, lblstatusNFe);
+            MostraStatus(piconnfe, picoffnfe, lblstatusNFe, nfe => nfe.VerStatusServico());
         }
 
         private void picconsultaservidor_Click(object sender, EventArgs e)
         {
-            MostraStatus(piconnfe, picoffnfe, lbldispnfe);
+            MostraStatus(piconnfe, picoffnfe, lbldispnfe, nfe => nfe.VerStatusServico());
         }
 
+        /// <summary>Serviço de status da NFC-e: o mesmo consStatServ da NF-e, no ambiente da NFC-e (item 47).</summary>
         private void picdispnfce_Click(object sender, EventArgs e)
         {
-            MostraStatus(piconnfce, picoffnfce, lbldispnfce);
+            MostraStatus(piconnfce, picoffnfce, lbldispnfce, delegate (nota_eletronica nfe)
+            {
+                DataRow[] ambiente = dtParametro46_47_52AmbienteNFe.Select("item = 47");
+                XmlDocument pedido = new XmlDocument();
+                pedido.LoadXml("<consStatServ versao=\"4.00\" xmlns=\"http://www.portalfiscal.inf.br/nfe\"><tpAmb>" + (ambiente.Length > 0 ? ambiente[0]["campo_valor"] : 2) +
+                    "</tpAmb><cUF>" + nfe.vUF + "</cUF><xServ>STATUS</xServ></consStatServ>");
+                wsNFCeStatus4001.NFeStatusServico4 servico = new wsNFCeStatus4001.NFeStatusServico4();
+                servico.ClientCertificates.Add(nfe.oCertificado);
+                return MotivoStatus(servico.nfeStatusServicoNF(pedido.DocumentElement));
+            });
         }
 
+        /// <summary>Serviço de status do CT-e (consStatServCte 3.00, UF no cabeçalho cteCabecMsg).</summary>
         private void picdispcte_Click(object sender, EventArgs e)
         {
-            MostraStatus(piconcte, picoffcte, lbldispcte);
+            MostraStatus(piconcte, picoffcte, lbldispcte, delegate (nota_eletronica nfe)
+            {
+                XmlDocument pedido = new XmlDocument();
+                pedido.LoadXml("<consStatServCte versao=\"3.00\" xmlns=\"http://www.portalfiscal.inf.br/cte\"><tpAmb>" + nfe.vAmbiente + "</tpAmb><xServ>STATUS</xServ></consStatServCte>");
+                wsStatusCTe.CteStatusServico servico = new wsStatusCTe.CteStatusServico();
+                servico.cteCabecMsgValue = new wsStatusCTe.cteCabecMsg { cUF = nfe.vUF.ToString(), versaoDados = "3.00" };
+                servico.ClientCertificates.Add(nfe.oCertificado);
+                return MotivoStatus(servico.cteStatusServicoCT(pedido.DocumentElement));
+            });
         }
     }
 }

@@ -585,5 +585,23 @@ namespace MonitorFiscal.Properties {
                 return ((string)(this["MonitorFiscal_wsStatus400_NFeStatusServico4"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://nfce.fazenda.sp.gov.br/ws/NFeStatusServico4.asmx")]
+        public string MonitorFiscal_wsNFCeStatus4001_NFeStatusServico4 {
+            get {
+                return ((string)(this["MonitorFiscal_wsNFCeStatus4001_NFeStatusServico4"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://nfe.fazenda.sp.gov.br/cteWEB/services/CteStatusServico.asmx")]
+        public string MonitorFiscal_wsStatusCTe_CteStatusServico {
+            get {
+                return ((string)(this["MonitorFiscal_wsStatusCTe_CteStatusServico"]));
+            }
+        }
     }
 }

@@ -84,10 +84,10 @@ namespace Servidores
                 if (primeiro == null)
                     throw new Exception("O envelope SOAP nao tem Body");
 
-                if (primeiro.LocalName == "nfeDadosMsg" && primeiro.NamespaceURI.StartsWith("http://www.portalfiscal.inf.br/nfe/wsdl/"))
+                if ((primeiro.LocalName == "nfeDadosMsg" || primeiro.LocalName == "cteDadosMsg") && primeiro.NamespaceURI.StartsWith("http://www.portalfiscal.inf.br/"))
                 {
                     servico = "Sefaz";
-                    resposta = Envelope(soap12, Sefaz.Responder(primeiro, out resumo));
+                    resposta = Envelope(soap12, Sefaz.Responder(cabecalho, primeiro, out resumo));
                 }
                 else if (primeiro.NamespaceURI == BancoDados.Ns)
                 {

@@ -1,5 +1,6 @@
 // Stand-in for the SEFAZ NF-e 4.00 web services (NFeStatusServico4, NFeAutorizacao4,
-// NFeRetAutorizacao4, NFeRecepcaoEvento4, NFeInutilizacao4, NFeConsultaProtocolo4), written from
+// NFeRetAutorizacao4, NFeRecepcaoEvento4, NFeInutilizacao4, NFeConsultaProtocolo4; the NFC-e status
+// service takes the same consStatServ) and the CT-e 3.00 status service (CteStatusServico), written from
 // the program's callers: the requests that src/Classes/nota_eletronica.cs builds and the way it and
 // the window read the replies. The replies keep the element order of the NF-e 4.00 layouts
 // (retorno_evento reads retEnvEvento's 7th child, retEvento). Everything it answers is computed from
@@ -50,8 +51,9 @@ namespace Servidores
         static long seqRecibo = (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 1500000000L) * 100;
         static long seqProtocolo = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 1500000000L;
 
-        // dadosMsg: the nfeDadosMsg element; returns the nfeResultMsg element for the SOAP body.
-        public static string Responder(XmlElement dadosMsg, out string resumo)
+        // dadosMsg: the nfeDadosMsg (cteDadosMsg) element; returns the nfeResultMsg (cteStatusServicoCTResult)
+        // element for the SOAP body. The CT-e's UF comes in the cteCabecMsg header.
+        public static string Responder(XmlElement cabecalho, XmlElement dadosMsg, out string resumo)
         {
             XmlElement pedido = XmlAjuda.Filho(dadosMsg, null);
             if (pedido == null)
@@ -62,6 +64,7 @@ namespace Servidores
                 switch (pedido.LocalName)
                 {
                     case "consStatServ": retorno = Status(pedido); break;
+                    case "consStatServCte": retorno = StatusCTe(pedido, XmlAjuda.Texto(cabecalho, "cteCabecMsg/cUF")); break;
                     case "enviNFe": retorno = Autorizacao(pedido); break;
                     case "consReciNFe": retorno = RetAutorizacao(pedido); break;
                     case "envEvento": retorno = Evento(pedido); break;
@@ -71,7 +74,8 @@ namespace Servidores
                 }
             }
             resumo = pedido.LocalName + " -> " + Resumo(retorno);
-            return "<nfeResultMsg xmlns=\"" + XmlAjuda.Esc(dadosMsg.NamespaceURI) + "\">" + retorno + "</nfeResultMsg>";
+            string resultado = dadosMsg.LocalName == "cteDadosMsg" ? "cteStatusServicoCTResult" : "nfeResultMsg";
+            return "<" + resultado + " xmlns=\"" + XmlAjuda.Esc(dadosMsg.NamespaceURI) + "\">" + retorno + "</" + resultado + ">";
         }
 
         // ---- NFeStatusServico4 ------------------------------------------------------------------
@@ -82,6 +86,16 @@ namespace Servidores
                 XmlAjuda.E("cStat", "107") + XmlAjuda.E("xMotivo", "Servico em Operacao") +
                 XmlAjuda.E("cUF", XmlAjuda.Texto(p, "cUF")) + XmlAjuda.E("dhRecbto", Agora()) +
                 "</retConsStatServ>";
+        }
+
+        // ---- CteStatusServico ----------------------------------------------------------------------
+        static string StatusCTe(XmlElement p, string cUF)
+        {
+            return "<retConsStatServCte xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"3.00\">" +
+                XmlAjuda.E("tpAmb", XmlAjuda.Texto(p, "tpAmb")) + XmlAjuda.E("verAplic", "STANDIN_CTE_3.00") +
+                XmlAjuda.E("cStat", "107") + XmlAjuda.E("xMotivo", "Servico em Operacao") +
+                XmlAjuda.E("cUF", cUF) + XmlAjuda.E("dhRecbto", Agora()) + XmlAjuda.E("tMed", "1") +
+                "</retConsStatServCte>";
         }
 
         // ---- NFeAutorizacao4: the lote gets a recibo; each NF-e is judged now and the answer kept --
@@ -130,6 +144,8 @@ namespace Servidores
                 return ProtNFe(tpAmb, chave, dh, null, null, "225", "Rejeicao: Falha no Schema XML do lote de NFe");
             if (assinatura == Assinatura.Invalida)
                 return ProtNFe(tpAmb, chave, dh, null, null, "297", "Rejeicao: Assinatura difere do calculado");
+            if (inutilizacoes.Exists(i => NaFaixa(i, chave)))
+                return ProtNFe(tpAmb, chave, dh, null, digVal, "206", "Rejeicao: NF-e ja esta inutilizada na Base de dados da SEFAZ");
             Nota anterior;
             if (notas.TryGetValue(chave, out anterior))
                 return ProtNFe(tpAmb, chave, dh, null, digVal, "204", "Rejeicao: Duplicidade de NF-e [nRec:" + anterior.NRec + "]");
@@ -272,6 +288,8 @@ namespace Servidores
             { cStat = "225"; xMotivo = "Rejeicao: Falha no Schema XML da NFe"; }
             else if (assinatura == Assinatura.Invalida)
             { cStat = "297"; xMotivo = "Rejeicao: Assinatura difere do calculado"; }
+            else if (id != "ID" + cUF.PadLeft(2, '0') + faixa.Ano + faixa.Cnpj + faixa.Mod + faixa.Serie.PadLeft(3, '0') + faixa.Ini.ToString("D9") + faixa.Fim.ToString("D9"))
+            { cStat = "225"; xMotivo = "Rejeicao: Falha no Schema XML da NFe (Id do infInut difere de ID + cUF + ano + CNPJ + mod + serie + nNFIni + nNFFin)"; }
             else if (inutilizacoes.Exists(i => i.Cnpj == faixa.Cnpj && i.Ano == faixa.Ano && i.Mod == faixa.Mod && i.Serie == faixa.Serie &&
                                                i.Ini <= faixa.Fim && faixa.Ini <= i.Fim))
             { cStat = "256"; xMotivo = "Rejeicao: Uma NF-e da faixa ja esta inutilizada na Base de dados da SEFAZ"; }
@@ -295,21 +313,21 @@ namespace Servidores
                 "</infInut></retInutNFe>";
         }
 
-        // An authorised NF-e of the same CNPJ, model and series inside the range (the chave holds them).
+        // An authorised NF-e of the same CNPJ, model and series inside the range.
         static bool NumeroUsado(Inutilizacao f)
         {
             foreach (Nota n in notas.Values)
-            {
-                string c = n.Chave;
-                int serie;
-                if (c.Substring(6, 14) == f.Cnpj && c.Substring(20, 2) == f.Mod &&
-                    int.TryParse(f.Serie, out serie) && int.Parse(c.Substring(22, 3)) == serie)
-                {
-                    long nNF = long.Parse(c.Substring(25, 9));
-                    if (nNF >= f.Ini && nNF <= f.Fim) return true;
-                }
-            }
+                if (NaFaixa(f, n.Chave)) return true;
             return false;
+        }
+
+        // The chave (44 digits) holds the CNPJ, model, series and number: do they fall in the voided range?
+        static bool NaFaixa(Inutilizacao f, string c)
+        {
+            int serie;
+            long nNF = long.Parse(c.Substring(25, 9));
+            return c.Substring(6, 14) == f.Cnpj && c.Substring(20, 2) == f.Mod &&
+                int.TryParse(f.Serie, out serie) && int.Parse(c.Substring(22, 3)) == serie && nNF >= f.Ini && nNF <= f.Fim;
         }
 
         // ---- NFeConsultaProtocolo4 --------------------------------------------------------------

@@ -82,19 +82,31 @@ namespace MonitorFiscal.Tests
         }
 
         [Fact]
-        public void XmlQuebradoERejeitadoComAMensagemDaSefaz()
+        public void XmlQuebradoERejeitadoComAMensagemDaSefazNaListaVisivel()
         {
+            ListBox erros = janela.Campo<ListBox>("listaErrosNFe");
+            Assert.False(erros.Visible);
             Clica("enviarNFe", 6);
             Assert.Contains("225", Lista("listaErrosNFe"));
             Assert.Equal("R", Principal.SituacaoNFe(Nota(6)));
+            Assert.True(erros.Visible && janela.Campo<Label>("label71").Visible && janela.Campo<Control>("btnLimparListaErrosNFe").Visible);
+            janela.Evento("btnLimparListaErrosNFe_Click");
+            Assert.False(erros.Visible || janela.Campo<Label>("label71").Visible);
+            Assert.Empty(erros.Items);
         }
 
         [Fact]
-        public void InutilizaUmNumeroNuncaAutorizado()
+        public void InutilizaUmNumeroNuncaAutorizadoQueDepoisERecusadoNoEnvio()
         {
             Clica("inutilizarNFe", 3, "Numero pulado por falha no sistema");
             Assert.Contains("102", Lista("listaResultadoEnvioNFe"));
             Assert.Equal("I", Principal.SituacaoNFe(Nota(3)));
+
+            // A nota volta a "a ser enviada" no banco: a SEFAZ recusa o número inutilizado.
+            janela.ConsultaSQL.RetornaUpdate("UPDATE nota SET resposta_situacao = '', recibo_nfe = '', motivo_erro_retorno_nfe = '' WHERE uso = 6 AND nota = 3");
+            janela.Evento("btnPesquisarNFePeriodo_Click");
+            Clica("enviarNFe", 3);
+            Assert.Contains("NF-e 3: 206", Lista("listaErrosNFe"));
         }
     }
 }
