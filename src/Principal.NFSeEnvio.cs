@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -22,18 +23,7 @@ namespace MonitorFiscal
             if (string.IsNullOrEmpty(recibo) || dtDadosEmpresa.Rows.Count == 0)
                 return;
 
-            nota_servico consulta_lote = new nota_servico();
-            certificado certificado = new certificado();
-            certificado.pega_certificado();
-            consulta_lote.oCertificado = certificado.oCertificado;
-            consulta_lote.mostrar_msgbox = false;
-            consulta_lote.MunicipioPrestador = dtDadosEmpresa.Rows[0]["cidade"].ToString();
-            consulta_lote.GeradorXML = gerador_nfse;
-            DataRow[] parametro52 = dtParametro46_47_52AmbienteNFe.Select("item = 52");
-            if (parametro52.Length > 0)
-                consulta_lote.vAmbiente = Convert.ToInt32(parametro52[0]["campo_valor"]);
-            consulta_lote.XMLRetorno = "";
-
+            nota_servico consulta_lote = NovaNotaServico();
             try
             {
                 consulta_lote.consulta_processamento_lote(dtDadosEmpresa.Rows[0]["cgc_cic"].ToString(), dtDadosEmpresa.Rows[0]["inscricao_municipal"].ToString(), recibo);
@@ -135,6 +125,66 @@ namespace MonitorFiscal
                 AdicionaNaLista(listaErrosNFSe, "RPS " + numero_rps + " - " + motivo_erro_retorno.Replace("\n", " "));
             }
             PintaGridNFSe();
+        }
+
+        /// <summary>nota_servico pronta para a prefeitura da empresa: certificado, município, gerador e ambiente (item 52).</summary>
+        private nota_servico NovaNotaServico()
+        {
+            nota_servico nfse = new nota_servico();
+            certificado certificado = new certificado();
+            certificado.pega_certificado();
+            nfse.oCertificado = certificado.oCertificado;
+            nfse.mostrar_msgbox = false;
+            nfse.MunicipioPrestador = dtDadosEmpresa.Rows[0]["cidade"].ToString();
+            nfse.GeradorXML = gerador_nfse;
+            DataRow[] parametro52 = dtParametro46_47_52AmbienteNFe.Select("item = 52");
+            if (parametro52.Length > 0)
+                nfse.vAmbiente = Convert.ToInt32(parametro52[0]["campo_valor"]);
+            nfse.XMLRetorno = "";
+            return nfse;
+        }
+
+        /// <summary>"Visualizar na Prefeitura": consulta na prefeitura a NFS-e do RPS (consulta_nfe_porRPS) e mostra o que ela respondeu.</summary>
+        private void ConsultaNFSeNaPrefeitura(int numero_rps)
+        {
+            string resposta;
+            try
+            {
+                DataTable nota = ConsultaSQL.RetornaDataSet("SELECT serie FROM nota WHERE empresa_id = @empresa AND uso = 12 AND nota = @nota",
+                    new Dictionary<string, object> { { "empresa", Empresa }, { "nota", numero_rps } }).Tables[0];
+                nota_servico consulta = NovaNotaServico();
+                consulta.consulta_nfe_porRPS(numero_rps, dtDadosEmpresa.Rows[0]["cgc_cic"].ToString(), dtDadosEmpresa.Rows[0]["inscricao_municipal"].ToString(),
+                    Convert.ToInt32(nota.Rows[0]["serie"]));
+                string falha = !string.IsNullOrEmpty(consulta.msg_erro) ? consulta.msg_erro : consulta.ErroRetorno;
+                resposta = !string.IsNullOrEmpty(falha) ? falha : string.IsNullOrEmpty(consulta.XMLRetorno) ? "O SERVIDOR DA PREFEITURA NÃO RETORNOU NADA!" :
+                    RespostaConsultaNFSe(consulta.XMLRetorno);
+            }
+            catch (Exception ex)
+            {
+                resposta = ex.Message;
+            }
+            MessageBox.Show(resposta, "RPS " + numero_rps + " NA PREFEITURA", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// A NFS-e da resposta (ABRASF: InfNfse, cancelada com NfseCancelamento; São Paulo: ChaveNFe e
+        /// StatusNFe "C") ou as mensagens de erro (MensagemRetorno; São Paulo: Erro).
+        /// </summary>
+        private static string RespostaConsultaNFSe(string xml)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            List<string> linhas = new List<string>();
+            foreach (XmlElement nfse in ElementosNFSe(doc.DocumentElement, "InfNfse"))
+                linhas.Add("NFS-e " + FilhoNFSe(nfse, "Numero") + " - CÓDIGO DE VERIFICAÇÃO: " + FilhoNFSe(nfse, "CodigoVerificacao"));
+            foreach (XmlElement nfse in ElementosNFSe(doc.DocumentElement, "ChaveNFe"))
+                linhas.Add("NFS-e " + FilhoNFSe(nfse, "NumeroNFe") + " - CÓDIGO DE VERIFICAÇÃO: " + FilhoNFSe(nfse, "CodigoVerificacao"));
+            if (linhas.Count > 0)
+                linhas.Add("SITUAÇÃO: " + (ElementosNFSe(doc.DocumentElement, "NfseCancelamento").Count > 0 ||
+                    ElementosNFSe(doc.DocumentElement, "StatusNFe").Exists(s => s.InnerText.Trim() == "C") ? "CANCELADA" : "NORMAL"));
+            foreach (XmlElement erro in ElementosNFSe(doc.DocumentElement, "MensagemRetorno").Concat(ElementosNFSe(doc.DocumentElement, "Erro")))
+                linhas.Add(FilhoNFSe(erro, "Codigo") + " - " + FilhoNFSe(erro, "Mensagem") + FilhoNFSe(erro, "Descricao"));
+            return string.Join("\n", linhas);
         }
 
         private static bool EmProcessamentoNFSe(string codigo, string mensagem, string situacao_lote)
@@ -291,8 +341,10 @@ namespace MonitorFiscal
 
                     if (cancelada)
                     {
-                        AdicionaNaLista(listaResultadoEnvioNFSe, "NFS-e " + numero_nfse + " (RPS " + numero_rps + ") CANCELADA. VENDA ESTORNADA.");
-                        MessageBox.Show("NFS-e " + numero_nfse + " CANCELADA NA PREFEITURA. A VENDA FOI ESTORNADA.", "Cancelar NFS-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        // E79 (NFS-e já cancelada) também conta como cancelamento: a mensagem da prefeitura vai junto.
+                        string aviso = string.IsNullOrEmpty(cancelamento.msg_erro) ? "" : "\n\n" + cancelamento.msg_erro;
+                        AdicionaNaLista(listaResultadoEnvioNFSe, ("NFS-e " + numero_nfse + " (RPS " + numero_rps + ") CANCELADA. VENDA ESTORNADA." + aviso).Replace("\n\n", " ").Replace("\n", " "));
+                        MessageBox.Show("NFS-e " + numero_nfse + " CANCELADA NA PREFEITURA. A VENDA FOI ESTORNADA." + aviso, "Cancelar NFS-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
@@ -309,6 +361,10 @@ namespace MonitorFiscal
 
                 case "visualizar_danfse":
                     MostraDanfse(nota);
+                    break;
+
+                case "visualizar_prefeitura_nfse":
+                    ConsultaNFSeNaPrefeitura(numero_rps);
                     break;
             }
         }

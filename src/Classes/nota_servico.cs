@@ -1205,7 +1205,7 @@ namespace MonitorFiscal.Classes
 
                                 //insere a assinatura em um novo aquivo xml.
                                 if (GeradorXML == 6)
-                                    doc.DocumentElement["Pedido"].AppendChild(doc.ImportNode(xmlDigitalSignature, true));
+                                    (doc.DocumentElement["Pedido"] ?? doc.DocumentElement).AppendChild(doc.ImportNode(xmlDigitalSignature, true));
                                 else if (GeradorXML == 5)
                                 {
                                     if (pUri != "nao")

@@ -13,16 +13,20 @@
 // cancelled. A malformed request or an unknown operation throws, and the caller answers a SOAP
 // Fault.
 //
-// Reply codes: E10, E46, E71, E78, E86, E89 and E160 are ABRASF's (same meaning). The program
-// treats E79 ("Essa NFS-e já está cancelada") as a confirmed cancellation, so a second cancel of an
-// NFS-e this service already cancelled is refused with CodigoCancelamentoRepetido, a code of this
-// stand-in, which csNfse.CancelaRPS shows as a failure. K02 is the code csNfse expects from 4R for
-// a done cancellation. The São Paulo codes (901 structure, 902 RPS already sent, 903 not found,
-// 904 already cancelled) are this stand-in's own.
+// Reply codes: E10, E46, E71, E78, E79, E86, E89 and E160 are ABRASF's (same meaning): a second
+// cancel of an NFS-e this service already cancelled answers E79 ("Essa NFS-e já está cancelada"),
+// which csNfse.CancelaRPS takes as a confirmed cancellation. K02 is the code csNfse expects from 4R
+// for a done cancellation. The São Paulo codes (901 structure, 902 RPS already sent, 903 not found,
+// 904 already cancelled) are this stand-in's own; a refused São Paulo cancel carries its text in
+// Erro/Mensagem, where csNfse.CancelaRPS reads it.
+//
+// Every message that carries an XML signature (ds:Signature) is verified against the certificate in
+// its KeyInfo; one that does not verify is refused with a SOAP Fault before it is looked at.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Security.Cryptography;
+using System.Security.Cryptography.Xml;
 using System.Text;
 using System.Xml;
 
@@ -44,7 +48,6 @@ namespace Servidores
         const string IssTc = IssVsd + "tipos_complexos.xsd";
 
         const string Declaracao = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>";
-        const string CodigoCancelamentoRepetido = "E999";
         const string SpEstrutura = "901", SpRpsRepetido = "902", SpNaoEncontrado = "903", SpJaCancelada = "904";
 
         class Nota
@@ -214,9 +217,10 @@ namespace Servidores
                 NsSp + "\"><Cabecalho Versao=\"1\" xmlns=\"\"><Sucesso>" + (sucesso ? "true" : "false") + "</Sucesso></Cabecalho>";
         }
 
-        static string SpErro(Msg m, string chave)
+        // csNfse reads the text of an error as Descricao (EnvioRPS) and as Mensagem (cancelamento).
+        static string SpErro(Msg m, string chave, string texto = "Descricao")
         {
-            return "<Erro xmlns=\"\">" + E("Codigo", m.Codigo) + E("Descricao", m.Mensagem) + chave + "</Erro>";
+            return "<Erro xmlns=\"\">" + E("Codigo", m.Codigo) + E(texto, m.Mensagem) + chave + "</Erro>";
         }
 
         static string SpChaveRps(Nota n)
@@ -335,15 +339,15 @@ namespace Servidores
                 string chaveXml = chave == null ? "" : "<ChaveNFe>" + E("InscricaoPrestador", Texto(chave, "InscricaoPrestador")) +
                     E("NumeroNFe", numero) + "</ChaveNFe>";
                 if (n == null)
-                    erros.Append(SpErro(new Msg(SpNaoEncontrado, "NFS-e não encontrada: " + numero + ".", ""), chaveXml));
+                    erros.Append(SpErro(new Msg(SpNaoEncontrado, "NFS-e não encontrada: " + numero + ".", ""), chaveXml, "Mensagem"));
                 else if (n.Cancelada != null)
                     erros.Append(SpErro(new Msg(SpJaCancelada, "NFS-e " + numero + " já cancelada em " +
-                        n.Cancelada.Value.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "; pedido de cancelamento recusado.", ""), chaveXml));
+                        n.Cancelada.Value.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "; pedido de cancelamento recusado.", ""), chaveXml, "Mensagem"));
                 else
                     notas.Add(n);
             }
             if (erros.Length == 0 && notas.Count == 0)
-                erros.Append(SpErro(new Msg(SpEstrutura, "Pedido de cancelamento sem Detalhe.", ""), ""));
+                erros.Append(SpErro(new Msg(SpEstrutura, "Pedido de cancelamento sem Detalhe.", ""), "", "Mensagem"));
             if (erros.Length > 0)
                 return SpAbre("RetornoCancelamentoNFe", false) + erros + "</RetornoCancelamentoNFe>";
             DateTime agora = Agora();
@@ -643,9 +647,9 @@ namespace Servidores
                 return new Msg("E78", "Número da NFS-e inexistente na base de dados para o prestador de serviço pesquisado (NFS-e " + numero + ").",
                     "Informe o número correto da NFS-e.");
             if (n.Cancelada != null)
-                return new Msg(CodigoCancelamentoRepetido, "Pedido de cancelamento recusado: a NFS-e " + n.Numero + " já foi cancelada em " +
-                    n.Cancelada.Value.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + ".",
-                    "Uma NFS-e cancelada não pode ser cancelada de novo. Confira o número da NFS-e.");
+                return new Msg("E79", "Essa NFS-e já está cancelada (NFS-e " + n.Numero + ", cancelada em " +
+                    n.Cancelada.Value.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + ").",
+                    "Confirme e informe novamente os dados da NFS-e que deseja cancelar.");
             n.Cancelada = Agora();
             n.CodigoMunicipio = TextoLocal(msg, "CodigoMunicipio") ?? "";
             return null;
@@ -706,7 +710,22 @@ namespace Servidores
                 throw new Exception(operacao.LocalName + " sem o parâmetro " + parametro);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(arg.InnerText.Trim());
+            ConfereAssinatura(doc);
             return doc;
+        }
+
+        // The last signature of the message is checked: São Paulo's cancel is signed twice, and the
+        // second signature covers the first.
+        static void ConfereAssinatura(XmlDocument msg)
+        {
+            XmlNodeList assinaturas = msg.GetElementsByTagName("Signature", "http://www.w3.org/2000/09/xmldsig#");
+            if (assinaturas.Count == 0)
+                return;
+            SignedXml sx = new SignedXml(msg);
+            sx.LoadXml((XmlElement)assinaturas[assinaturas.Count - 1]);
+            System.Security.Cryptography.X509Certificates.X509Certificate2 cert = Sefaz.Certificado(sx);
+            if (cert == null || !sx.CheckSignature(cert, true))
+                throw new Exception("Assinatura digital inválida: a mensagem foi alterada depois de assinada ou não confere com o certificado da assinatura.");
         }
 
         // The RPS of an ABRASF lote: every IdentificacaoRps (Ginfes and ISSNet InfRps, 4R Rps).

@@ -379,13 +379,7 @@ namespace Servidores
                 sx.LoadXml(sig);
                 if (sx.SignedInfo.References.Count != 1 || ((Reference)sx.SignedInfo.References[0]).Uri != "#" + id)
                     return Assinatura.Invalida;
-                X509Certificate2 cert = null;
-                foreach (KeyInfoClause clausula in sx.KeyInfo)
-                {
-                    KeyInfoX509Data dados = clausula as KeyInfoX509Data;
-                    if (dados != null && dados.Certificates != null && dados.Certificates.Count > 0)
-                        cert = new X509Certificate2((X509Certificate)dados.Certificates[0]);
-                }
+                X509Certificate2 cert = Certificado(sx);
                 if (cert == null || !sx.CheckSignature(cert, true))
                     return Assinatura.Invalida;
                 digVal = Convert.ToBase64String(((Reference)sx.SignedInfo.References[0]).DigestValue);
@@ -395,6 +389,19 @@ namespace Servidores
             {
                 return Assinatura.Invalida;
             }
+        }
+
+        // The certificate in the signature's KeyInfo (X509Data), or null.
+        internal static X509Certificate2 Certificado(SignedXml sx)
+        {
+            X509Certificate2 cert = null;
+            foreach (KeyInfoClause clausula in sx.KeyInfo)
+            {
+                KeyInfoX509Data dados = clausula as KeyInfoX509Data;
+                if (dados != null && dados.Certificates != null && dados.Certificates.Count > 0)
+                    cert = new X509Certificate2((X509Certificate)dados.Certificates[0]);
+            }
+            return cert;
         }
 
         // ---- Helpers --------------------------------------------------------------------------

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Npgsql;
 using Xunit;
@@ -19,19 +20,21 @@ namespace MonitorFiscal.Tests
         private const string Conexao = "Host=127.0.0.1;Port=5432;Database=erp;Username=monitor;Password=monitor";
         private static readonly Random sorteio = new Random();
         private Principal janela;
-        private readonly int rps, pedido, nrocomum;
+        private int rps, pedido, nrocomum;
 
         public EnvioNFSeTests()
         {
             Properties.Settings.Default.endereco_servidores = "http://127.0.0.1:8085";
             Properties.Settings.Default.certificado = "CN=EMPRESA EXEMPLO LTDA:11222333000181, O=EMPRESA EXEMPLO LTDA, C=BR";
             CopiaEsquemasParaOBaseDoExecutor();
-            int n = sorteio.Next(10000, 99999) + (Environment.TickCount & 0x3FFF) * 100000;
-            rps = n;
-            pedido = n;
-            nrocomum = n;
-            CopiaVendaDoRps2();
+            NovoRps();
             Entra();
+        }
+
+        private void NovoRps()
+        {
+            rps = pedido = nrocomum = sorteio.Next(10000, 99999) + (Environment.TickCount & 0x3FFF) * 100000;
+            CopiaVendaDoRps2();
         }
 
         private void Entra()
@@ -58,7 +61,7 @@ namespace MonitorFiscal.Tests
             if (base_.EndsWith("/") || base_.EndsWith("\\"))
                 return;
             System.IO.Directory.CreateDirectory(base_ + "nota_servico/envio");
-            string origem = System.IO.Path.Combine(base_, "nota_servico", "schemas");
+            string origem = System.IO.Path.Combine(base_, "nota_servico");
             foreach (string arquivo in System.IO.Directory.GetFiles(origem, "*.xsd", System.IO.SearchOption.AllDirectories))
             {
                 string destino = base_ + "nota_servico" + arquivo.Substring(System.IO.Path.Combine(base_, "nota_servico").Length);
@@ -155,6 +158,9 @@ namespace MonitorFiscal.Tests
             Assert.Equal(protocolo, linha["protocolo_nfse"]);
             Assert.Equal(System.Drawing.Color.DarkGreen, LinhaDoRps().DefaultCellStyle.BackColor);
 
+            // Visualizar na Prefeitura: a consulta do RPS traz a NFS-e gerada.
+            Assert.Contains(Clica("visualizar_prefeitura_nfse"), v => v.Contains("NFS-e " + numero + " - CÓDIGO DE VERIFICAÇÃO: " + protocolo) && v.Contains("SITUAÇÃO: NORMAL"));
+
             // Já fechada: não vai de novo.
             List<string> vistas = Clica("enviarNFSe");
             Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("RPS " + rps) && i.Contains("FECHADA"));
@@ -170,13 +176,14 @@ namespace MonitorFiscal.Tests
             }
         }
 
-        [Fact]
-        public void CancelamentoEstornaAVendaESegundoCancelamentoMostraOErroDaPrefeitura()
+        /// <summary>
+        /// Cancela a NFS-e fechada do RPS: a venda é estornada (pedido desfeito, estoque de volta). Depois
+        /// pede o cancelamento de novo, como numa lista aberta antes do primeiro: a resposta da
+        /// prefeitura (o código dado e a mensagem) aparece e nada mais é estornado.
+        /// </summary>
+        private void CancelaDuasVezes(string codigo, string mensagem)
         {
-            Clica("enviarNFSe");
-            Assert.Equal("FECHADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
             decimal estoque = Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1"));
-
             List<string> vistas = Clica("colCancelarNFSe", "");
             Assert.Contains(vistas, v => v.Contains("DESEJA CANCELAR"));
             Assert.Contains(vistas, v => v.Contains("CANCELADA NA PREFEITURA"));
@@ -188,13 +195,20 @@ namespace MonitorFiscal.Tests
             Assert.False((bool)Valor("SELECT status FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
             Assert.Equal("CANCELADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
 
-            // A lista ainda a mostra fechada (por exemplo, aberta antes do cancelamento): a
-            // prefeitura recusa o segundo pedido e o erro dela aparece.
             ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"] = "FECHADA";
             vistas = Clica("colCancelarNFSe", "");
-            Assert.Contains(vistas, v => v.Contains("E999") && v.Contains("já foi cancelada"));
-            Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("E999"));
+            Assert.Contains(vistas, v => v.Contains(codigo) && v.Contains(mensagem));
+            Thread.Sleep(1000);
             Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
+        }
+
+        [Fact]
+        public void CancelamentoEstornaAVendaESegundoCancelamentoMostraOE79DaPrefeitura()
+        {
+            Clica("enviarNFSe");
+            Assert.Equal("FECHADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
+            CancelaDuasVezes("E79", "Essa NFS-e já está cancelada");
+            Assert.Contains(Clica("visualizar_prefeitura_nfse"), v => v.Contains("SITUAÇÃO: CANCELADA"));
         }
 
         /// <summary>
@@ -251,27 +265,79 @@ namespace MonitorFiscal.Tests
                 Assert.Equal(numero, (int)linha["numero_nfse"]);
                 Assert.Equal(protocolo, linha["protocolo_nfse"]);
 
-                decimal estoque = Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1"));
-                List<string> vistas = Clica("colCancelarNFSe", "");
-                Assert.Contains(vistas, v => v.Contains("DESEJA CANCELAR"));
-                Assert.Contains(vistas, v => v.Contains("CANCELADA NA PREFEITURA"));
-
-                Aguarda(() => !(bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
-                Assert.False((bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
-                Aguarda(() => Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")) == estoque + 20);
-                Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
-                Assert.False((bool)Valor("SELECT status FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
-                Assert.Equal("CANCELADA", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
-
-                ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"] = "FECHADA";
-                vistas = Clica("colCancelarNFSe", "");
-                Assert.Contains(vistas, v => v.Contains("E999") && v.Contains("já foi cancelada"));
-                Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("E999"));
-                Assert.Equal(estoque + 20, Convert.ToDecimal(Valor("SELECT quantidade FROM estoque WHERE record_id = 1")));
+                CancelaDuasVezes("E79", "Essa NFS-e já está cancelada");
             }
             finally
             {
                 Valor("UPDATE empresa SET gerador_nfse = 1 WHERE empresa_id = 1");
+            }
+        }
+
+        /// <summary>O RPS no leiaute de São Paulo (elemento RPS, sem namespace), que gerar_lote põe no PedidoEnvioRPS.</summary>
+        private string RpsSaoPaulo()
+        {
+            return "<RPS xmlns=\"\"><ChaveRPS><InscricaoPrestador>123456</InscricaoPrestador><SerieRPS>1</SerieRPS><NumeroRPS>" + rps + "</NumeroRPS></ChaveRPS>" +
+                "<TipoRPS>RPS</TipoRPS><DataEmissao>2026-12-08</DataEmissao><StatusRPS>N</StatusRPS><TributacaoRPS>T</TributacaoRPS><ValorServicos>320.00</ValorServicos>" +
+                "<ValorDeducoes>0</ValorDeducoes><CodigoServico>2919</CodigoServico><AliquotaServicos>0.05</AliquotaServicos><ISSRetido>false</ISSRetido>" +
+                "<CPFCNPJTomador><CNPJ>45723186000145</CNPJ></CPFCNPJTomador><RazaoSocialTomador>ALFA EQUIPAMENTOS INDUSTRIAIS LTDA</RazaoSocialTomador>" +
+                "<Discriminacao>INSTALACAO DE REDE ESTRUTURADA x 1.00; CABO DE REDE CAT6 UTP AZUL x 20.00</Discriminacao></RPS>";
+        }
+
+        /// <summary>O RPS do ISSNet/NotaControl (tc:Rps, ABRASF 1), que gerar_lote põe na tc:ListaRps do EnviarLoteRpsEnvio.</summary>
+        private string RpsNotaControl()
+        {
+            return "<tc:Rps xmlns:tc=\"http://www.issnetonline.com.br/webserviceabrasf/vsd/tipos_complexos.xsd\"><tc:InfRps><tc:IdentificacaoRps><tc:Numero>" + rps +
+                "</tc:Numero><tc:Serie>1</tc:Serie><tc:Tipo>1</tc:Tipo></tc:IdentificacaoRps><tc:DataEmissao>2026-12-08T10:30:00</tc:DataEmissao>" +
+                "<tc:NaturezaOperacao>1</tc:NaturezaOperacao><tc:OptanteSimplesNacional>1</tc:OptanteSimplesNacional><tc:IncentivadorCultural>2</tc:IncentivadorCultural>" +
+                "<tc:Status>1</tc:Status><tc:Servico><tc:Valores><tc:ValorServicos>320.00</tc:ValorServicos></tc:Valores><tc:ItemListaServico>1402</tc:ItemListaServico>" +
+                "<tc:Discriminacao>INSTALACAO DE REDE ESTRUTURADA x 1.00; CABO DE REDE CAT6 UTP AZUL x 20.00</tc:Discriminacao>" +
+                "<tc:MunicipioPrestacaoServico>3543402</tc:MunicipioPrestacaoServico></tc:Servico><tc:Prestador><tc:CpfCnpj><tc:Cnpj>11222333000181</tc:Cnpj></tc:CpfCnpj>" +
+                "<tc:InscricaoMunicipal>123456</tc:InscricaoMunicipal></tc:Prestador><tc:Tomador><tc:IdentificacaoTomador><tc:CpfCnpj><tc:Cnpj>45723186000145</tc:Cnpj>" +
+                "</tc:CpfCnpj></tc:IdentificacaoTomador><tc:RazaoSocial>ALFA EQUIPAMENTOS INDUSTRIAIS LTDA</tc:RazaoSocial></tc:Tomador></tc:InfRps></tc:Rps>";
+        }
+
+        /// <summary>
+        /// Gerador 2 (São Paulo): o envio fecha o RPS na hora. Gerador 6 (ISSNet/NotaControl, que só
+        /// tem endereço de produção: item 52 = 1): o envio devolve o protocolo e a consulta do lote
+        /// (timer3) fecha o RPS. Nos dois a prefeitura mostra a NFS-e pelo RPS e o cancelamento estorna
+        /// a venda; o segundo cancelamento é recusado por São Paulo (904) e tomado como feito pelo
+        /// ISSNet (E79). A empresa volta ao gerador 1 e à homologação no fim.
+        /// </summary>
+        [Fact]
+        public void SaoPauloENotaControlEnviamConsultamECancelamComEstorno()
+        {
+            try
+            {
+                foreach (int gerador in new[] { 2, 6 })
+                {
+                    NovoRps();
+                    Valor("UPDATE empresa SET gerador_nfse = @p0 WHERE empresa_id = 1", gerador);
+                    Valor("UPDATE empresa_parametro SET campo_valor = @p0 WHERE empresa_id = 1 AND item = 52", gerador == 6 ? 1 : 2);
+                    Valor("UPDATE nota SET xml = @p1 WHERE empresa_id = 1 AND uso = 12 AND nota = @p0", rps, gerador == 2 ? RpsSaoPaulo() : RpsNotaControl());
+                    janela.Close();
+                    Entra();
+
+                    EnviaPeloBotao();
+                    if (gerador == 6)
+                    {
+                        Assert.Equal("TRANSMITIDA - PROTOCOLANDO", ((DataRowView)LinhaDoRps().DataBoundItem)["situacao_nfse"]);
+                        janela.Evento("timer3_Tick");
+                    }
+                    DataRowView linha = (DataRowView)LinhaDoRps().DataBoundItem;
+                    Assert.True("FECHADA" == (string)linha["situacao_nfse"], string.Join(" | ", Itens("listaErrosNFSe")));
+                    int numero = Convert.ToInt32(Valor("SELECT numero FROM nota WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps));
+                    Assert.True(numero > 0);
+                    Assert.Contains(Clica("visualizar_prefeitura_nfse"), v => v.Contains("NFS-e " + numero + " - CÓDIGO DE VERIFICAÇÃO: " + linha["protocolo_nfse"]));
+
+                    if (gerador == 2)
+                        CancelaDuasVezes("904", "já cancelada");
+                    else
+                        CancelaDuasVezes("E79", "Essa NFS-e já está cancelada");
+                }
+            }
+            finally
+            {
+                Valor("UPDATE empresa SET gerador_nfse = 1 WHERE empresa_id = 1; UPDATE empresa_parametro SET campo_valor = 2 WHERE empresa_id = 1 AND item = 52");
             }
         }
 
