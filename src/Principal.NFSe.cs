@@ -173,13 +173,13 @@ namespace MonitorFiscal
         private void btnLimparResultadoNFSe_Click(object sender, EventArgs e)
         {
             listaResultadoEnvioNFSe.Items.Clear();
-            MostraLista(listaResultadoEnvioNFSe, false);
+            MostraLista(listaResultadoEnvioNFSe);
         }
 
         private void btnLimparListaErrosNFSe_Click(object sender, EventArgs e)
         {
             listaErrosNFSe.Items.Clear();
-            MostraLista(listaErrosNFSe, false);
+            MostraLista(listaErrosNFSe);
         }
     }
 }

@@ -192,27 +192,28 @@ namespace MonitorFiscal
         private void AdicionaNaLista(ListBox lista, string texto)
         {
             lista.Items.Add(texto);
-            MostraLista(lista, true);
+            MostraLista(lista);
         }
 
-        private void MostraLista(ListBox lista, bool visivel)
+        /// <summary>A lista, o rótulo e o Limpar dela aparecem só enquanto a lista tem itens.</summary>
+        private void MostraLista(ListBox lista)
         {
             Control rotulo = lista == listaResultadoEnvioNFe ? label70 : lista == listaErrosNFe ? label71 : lista == listaResultadoEnvioNFSe ? label75 : label74;
             Control limpar = lista == listaResultadoEnvioNFe ? btnLimparResultadoNFe : lista == listaErrosNFe ? btnLimparListaErrosNFe :
                 lista == listaResultadoEnvioNFSe ? btnLimparResultadoNFSe : btnLimparListaErrosNFSe;
-            lista.Visible = rotulo.Visible = limpar.Visible = visivel;
+            lista.Visible = rotulo.Visible = limpar.Visible = lista.Items.Count > 0;
         }
 
         private void btnLimparResultadoNFe_Click(object sender, EventArgs e)
         {
             listaResultadoEnvioNFe.Items.Clear();
-            MostraLista(listaResultadoEnvioNFe, false);
+            MostraLista(listaResultadoEnvioNFe);
         }
 
         private void btnLimparListaErrosNFe_Click(object sender, EventArgs e)
         {
             listaErrosNFe.Items.Clear();
-            MostraLista(listaErrosNFe, false);
+            MostraLista(listaErrosNFe);
         }
 
         private void flatTabControl1_Selected(object sender, TabControlEventArgs e)
