@@ -46,7 +46,7 @@ namespace MonitorFiscal
             // with an empty justification, the counter back at 255 and the option unchecked.
             lblNumeroNFeCancelar.Text = "";
             txtJustificativaCancelamentoNFe.Text = "";
-            listresultadocancelamentoNFe.Text = "";
+            listresultadocancelamentoNFe.Items.Clear();
             lblCaracteres1.Text = "255";
             chHorarioVerraoCancelamento.Checked = false;
         }

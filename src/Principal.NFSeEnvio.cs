@@ -343,8 +343,8 @@ namespace MonitorFiscal
                     {
                         // E79 (NFS-e já cancelada) também conta como cancelamento: a mensagem da prefeitura vai junto.
                         string aviso = string.IsNullOrEmpty(cancelamento.msg_erro) ? "" : "\n\n" + cancelamento.msg_erro;
-                        AdicionaNaLista(listaResultadoEnvioNFSe, ("NFS-e " + numero_nfse + " (RPS " + numero_rps + ") CANCELADA. VENDA ESTORNADA." + aviso).Replace("\n\n", " ").Replace("\n", " "));
-                        MessageBox.Show("NFS-e " + numero_nfse + " CANCELADA NA PREFEITURA. A VENDA FOI ESTORNADA." + aviso, "Cancelar NFS-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        AdicionaNaLista(listaResultadoEnvioNFSe, ("NFS-e " + numero_nfse + " (RPS " + numero_rps + ") CANCELADA. ESTORNO DA VENDA INICIADO." + aviso).Replace("\n\n", " ").Replace("\n", " "));
+                        MessageBox.Show("NFS-e " + numero_nfse + " CANCELADA NA PREFEITURA. O SISTEMA IRÁ ESTORNAR A VENDA." + aviso, "Cancelar NFS-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {

@@ -36,6 +36,7 @@ namespace MonitorFiscal.Classes
         Int32 Empresa;
         Int32 IDCaixa;
         Int32 bgConcluido = 0;
+        String erros_bg = "";
         Int32 Pedido = 0;
         Int32 casas_quantidade = 2;
         StringBuilder mensagem_erro;
@@ -188,7 +189,7 @@ namespace MonitorFiscal.Classes
             {
                 dtCaixaM.Rows.Clear();
                 // This path needs an order row. If dtPedido is empty, Rows[0] throws inside the
-                // worker, and the completed handler still counts that worker as finished.
+                // worker, and the completed handler keeps that error, which blocks the reversal.
                 strConsulta = @"SELECT c.*,t.descricao AS forma_pagamento FROM caixa_movimento c, tabelasitens t WHERE " +
                     "(pedido = " + dtPedido.Rows[0]["pedido"].ToString() + ") AND (empresa_id = " + Empresa + ") AND (t.tabela_id = 25) AND (t.item = c.tipo) AND (c.pedido >0) AND c.uso = 1";
                 dtCaixaM.Merge(Consulta.RetornaDataSet(strConsulta).Tables[0], true, MissingSchemaAction.Add);
@@ -216,7 +217,7 @@ namespace MonitorFiscal.Classes
                 else if (Modelo_Nota == 22)
                     uso = "= 22";
 
-                for (int i = 1; i < dtNota.Columns.Count; i++)
+                for (int i = dtNota.Columns.Count - 1; i >= 1; i--)
                 {
                     dtNota.Columns.Remove(dtNota.Columns[i].ColumnName);
                 }
@@ -243,6 +244,8 @@ namespace MonitorFiscal.Classes
         }
         private void bgW1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A worker that failed left its tables incomplete: its error blocks the reversal.
+            if (e.Error != null) erros_bg += e.Error.Message + "\n";
             // Raises the count of finished workers. The checks run only when it reaches 2, which
             // is exactly once.
             bgConcluido += 1;
@@ -250,6 +253,8 @@ namespace MonitorFiscal.Classes
         }
         private void bgW2_DoWork(object sender, DoWorkEventArgs e)
         {
+            // Its own query text: bgW1 runs at the same time and writes the strConsulta field.
+            String strConsulta;
             // For a service note without an order, ledger entries are found by note through the
             // shared nrocomum. Only history types 1 to 3 are included.
             if (nfe_servico_SemPedido) {
@@ -320,6 +325,7 @@ namespace MonitorFiscal.Classes
         }
         private void bgW2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) erros_bg += e.Error.Message + "\n";
             bgConcluido += 1;
             if (bgConcluido == 2) ConsistenciasEstornoVenda();
         }
@@ -330,12 +336,15 @@ namespace MonitorFiscal.Classes
         /// </summary>
         private void ConsistenciasEstornoVenda()
         {
-            mensagem_erro = new StringBuilder();
+            mensagem_erro = new StringBuilder(erros_bg);
 
-            if (!nfe_servico_SemPedido)
+            if (!nfe_servico_SemPedido && dtPedido.Rows.Count > 0)
             {
                 if (Convert.ToBoolean(dtPedido.Rows[0]["em_uso"]))
+                {
                     Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "O PEDIDO ESTÁ EM USO. PARA LIBERA-LO, FECHE A TELA DO PEDIDO DE VENDAS OU ACESSE O MENU LIBERA PEDIDO!", ToolTipIcon.Info);
+                    mensagem_erro.AppendLine("PEDIDO EM USO.");
+                }
             }
 
             // Bills with payments recorded (baixas > 0) that are still active cannot be reversed
@@ -345,6 +354,7 @@ namespace MonitorFiscal.Classes
                 if (Convert.ToInt32(dtTitulos.Rows[i]["baixas"]) > 0 && Convert.ToBoolean(dtTitulos.Rows[i]["situacao"]))
                 {
                     Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR, POIS JÁ FOI DADO BAIXA NOS TÍTULOS DO PEDIDO. ESTORNE OS TÍTULOS BAIXADOS DESTE PEDIDO!", ToolTipIcon.Info);
+                    mensagem_erro.AppendLine("TÍTULOS DO PEDIDO JÁ BAIXADOS.");
                     break;
                 }
             }
@@ -354,9 +364,12 @@ namespace MonitorFiscal.Classes
                 if (!(Boolean)dtItemPedido.Rows[i]["situacao"])
                 {
                     Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR, POIS EXISTE(M) ITEM(S) NA LIXEIRA. VERIFIQUE!", ToolTipIcon.Info);
+                    mensagem_erro.AppendLine("ITEM(S) NA LIXEIRA.");
                     break;
                 }
             }
+            // The service note checks only warn: the NFS-e is cancelled at the city before the
+            // reversal is asked for, so here it is always transmitted and cancelled already.
             if (Modelo_Nota == 12)
             {
                 if (dtNota.Rows.Count > 0)
@@ -388,11 +401,19 @@ namespace MonitorFiscal.Classes
                     {
                         // The single & evaluates both sides. The status cast therefore runs even
                         // when there is no protocol, and it throws if status is DBNull.
-                        if (dtNota.Rows[0]["protocolo_nfe"].ToString() != String.Empty & (Boolean)dtNota.Rows[0]["status"]) Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR O PEDIDO SELECIONADO, POIS A NF-E JÁ FOI ENVIADA PARA A SEFAZ!", ToolTipIcon.Info);
+                        if (dtNota.Rows[0]["protocolo_nfe"].ToString() != String.Empty & (Boolean)dtNota.Rows[0]["status"])
+                        {
+                            Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR O PEDIDO SELECIONADO, POIS A NF-E JÁ FOI ENVIADA PARA A SEFAZ!", ToolTipIcon.Info);
+                            mensagem_erro.AppendLine("NF-E JÁ ENVIADA PARA A SEFAZ.");
+                        }
                         // Ge_81_00 is allowed to go on with a cancelled NF-e.
                         if (Formulario != "Ge_81_00")
                         {
-                            if (!(Boolean)dtNota.Rows[0]["status"]) Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR A NF-E, POIS A MESMA JÁ FOI CANCELADA!", ToolTipIcon.Info);
+                            if (!(Boolean)dtNota.Rows[0]["status"])
+                            {
+                                Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR A NF-E, POIS A MESMA JÁ FOI CANCELADA!", ToolTipIcon.Info);
+                                mensagem_erro.AppendLine("NF-E CANCELADA.");
+                            }
                         }
                     }
                 }
@@ -405,13 +426,14 @@ namespace MonitorFiscal.Classes
                 if (dtNota.Rows[0]["uso"].ToString() == "22" && Convert.ToBoolean(dtNota.Rows[0]["status"].ToString()))
                 {
                     Principal.principal.notifyIcon5.ShowBalloonTip(10000, "Informação", "NÃO É POSSÍVEL ESTORNAR O PEDIDO COM CF-E VINCULADO. VOCÊ PODERÁ CANCELAR ESTE CF-E EM DUAS SITUAÇÕES: CASO ESTE CF-E TENHA SIDO EMITIDO A 30 MINUTOS ATRÁS OU ESTE PEDIDO SEJA PERTENÇA AO ÚLTIMO CF-E EMITIDO!", ToolTipIcon.Info);
+                    mensagem_erro.AppendLine("CF-E VINCULADO.");
                 }
 
             }
 
             if (!String.IsNullOrEmpty(mensagem_erro.ToString()))
             {
-                Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR!", ToolTipIcon.Info);
+                Principal.principal.notifyIcon5.ShowBalloonTip(5000, "Informação", "NÃO É POSSÍVEL ESTORNAR!\n" + mensagem_erro, ToolTipIcon.Info);
 
                 TrataFormularios();
             }
@@ -635,6 +657,7 @@ namespace MonitorFiscal.Classes
                 }
 
                 //Sessão NF-e
+                FileInfo arquivo_envio = null;
                 if (dtCaixaM.Rows.Count > 0)
                 {
                     if (dtCaixaM.Rows[0]["modelo_nota"].ToString() == "9" || dtCaixaM.Rows[0]["modelo_nota"].ToString() == "12")
@@ -658,9 +681,9 @@ namespace MonitorFiscal.Classes
                             {
                                 if (dtNota.Rows[0]["nfe_chave_acesso"].ToString() == nome_arquivo)
                                 {
-                                    // The file is deleted before the batch runs at RetornaUpdate.
-                                    // An exception there still leaves the file deleted.
-                                    file.Delete();
+                                    // The file is deleted only after the batch at RetornaUpdate
+                                    // is saved, so a failed reversal keeps it.
+                                    arquivo_envio = file;
                                 }
                             }
                         }
@@ -670,6 +693,7 @@ namespace MonitorFiscal.Classes
                 // The first point where the database changes. An exception here or earlier goes to
                 // the outer catch.
                 estornar.RetornaUpdate(strConsultas);
+                if (arquivo_envio != null) arquivo_envio.Delete();
 
                 if (gera_log)
                 {
@@ -903,8 +927,8 @@ namespace MonitorFiscal.Classes
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         if ((Convert.ToDouble(dt.Rows[i]["saldo"]) < Convert.ToDouble(dt.Rows[i]["valor"]))){
-                            // The exception is caught just below and only shown. The method
-                            // returns normally either way.
+                            // The exception is shown just below and passed on, so the caller
+                            // can stop the reversal.
                             throw new Exception("NÃO É POSSÍVEL ESTORNAR O PEDIDO, POIS O MESMO JÁ POSSUI TÍTULO BAIXADO!");
                         }
                     }
@@ -913,6 +937,7 @@ namespace MonitorFiscal.Classes
             catch (Exception er)
             {
                 MessageBox.Show(er.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                throw;
             }
             
         }

@@ -32,7 +32,7 @@ namespace MonitorFiscal.Classes
             store.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection collection = store.Certificates;
             X509Certificate2Collection collection1 = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
-            X509Certificate2Collection collection2 = collection.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
+            X509Certificate2Collection collection2 = collection1.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
             X509Certificate2Collection collection3 = X509Certificate2UI.SelectFromCollection(collection2, "Certificado(s) Digital(is) disponível(is)", "Selecione o certificado digital para uso no sistema", X509SelectionFlag.SingleSelection);
             if (collection3.Count == 0)
             {

@@ -231,12 +231,14 @@ namespace MonitorFiscal.Classes
             {
                 conecta.Timeout = 9000000;
                 DataSet ds = new DataSet("ds");
-                ds.Merge(BytesToDataSet(conecta.banco_select_multiplo(str_.ToArray())));
-                if (ds == null)
+                DataSet recebido = BytesToDataSet(conecta.banco_select_multiplo(str_.ToArray()));
+                if (recebido == null)
                 {
                     ds = new DataSet();
                     DataTable dtResult = ds.Tables.Add("nulo");
                 }
+                else
+                    ds.Merge(recebido);
                 ds.AcceptChanges();
                 return ds;
             }
@@ -246,12 +248,14 @@ namespace MonitorFiscal.Classes
             {
                 conecta.Timeout = 9000000;
                 DataSet ds = new DataSet("ds");
-                ds.Merge(BytesToDataSet(conecta.banco_select(str_)));
-                if (ds == null)
+                DataSet recebido = BytesToDataSet(conecta.banco_select(str_));
+                if (recebido == null)
                 {
                     ds = new DataSet();
                     DataTable dtResult = ds.Tables.Add("nulo");
                 }
+                else
+                    ds.Merge(recebido);
                 ds.AcceptChanges();
                 return ds;
             }

@@ -58,14 +58,16 @@ namespace MonitorFiscal.Classes
             if (string.IsNullOrEmpty(msg_erro) & string.IsNullOrEmpty(prevenda_nfse.ErroRetorno))
             {
                 DataSet dt = new DataSet();
-                // ReadXml turns each repeating XML element into a DataTable named after the
-                // element. The lookups below index those tables by name and take row 0. A missing
-                // table or row throws, and the catch below turns that into a false result.
-                XmlTextReader xmlFile = new XmlTextReader(new StringReader(prevenda_nfse.XMLRetorno));
-                dt.ReadXml(xmlFile);
 
                 try
                 {
+                    // ReadXml turns each repeating XML element into a DataTable named after the
+                    // element. The lookups below index those tables by name and take row 0. An
+                    // unreadable reply, a missing table or row throws, and the catch below turns
+                    // that into a false result.
+                    XmlTextReader xmlFile = new XmlTextReader(new StringReader(prevenda_nfse.XMLRetorno));
+                    dt.ReadXml(xmlFile);
+
                     // Each generator value answers with a different reply layout, so success is
                     // detected differently per case. A value not listed here skips the switch and
                     // returns false with no message.
@@ -239,6 +241,10 @@ namespace MonitorFiscal.Classes
                     sql_padrao1 sql_Local = new sql_padrao1();
                     sql_Local.relata_erros(this.GetType().Name, ex.Message, "CancelaRPS()", ex.StackTrace);
                     msg_erro = "PROBLEMAS AO LER ARQUIVO DE RETORNO DO ARQUIVO DE CANCELAMENTO!" + "\n\n[Erro]\n" + ex.Message;
+                }
+                finally
+                {
+                    Principal.principal.Cursor = Cursors.Arrow;
                 }
             }
 

@@ -934,7 +934,7 @@ namespace MonitorFiscal.Classes
                                 }
                                 break;
                             case "CANCELAMENTO":
-                                if (nome_arq.Length > 43)
+                                if (arquivos.Name.Length > 51)
                                 {
                                     if (nome_arq.Substring(0, 4) == arquivos.Name.Substring(44, 4) || nome_arq.Substring(5, 8) == arquivos.Name.Substring(44, 8))
                                     {
@@ -1110,7 +1110,8 @@ namespace MonitorFiscal.Classes
                                 }
                             }
                         }
-                        if (cVersaoDados == "4.00")
+                        // The normal service answers only when no contingency service did.
+                        if (cVersaoDados == "4.00" && vStrXmlRetorno == string.Empty)
                         {
                             System.Net.NetworkCredential myNetworkCredentials = new System.Net.NetworkCredential();
                             Status400.Proxy = webProxy;
@@ -1173,7 +1174,7 @@ namespace MonitorFiscal.Classes
                                 vStrXmlRetorno = this.wsContRetAut400.nfeRetAutorizacaoLote(xNo).OuterXml;
                             }
                         }
-                        if (TpEmis == 7)
+                        else if (TpEmis == 7)
                         {
                             if (cVersaoDados == "4.00")
                             {
@@ -1228,7 +1229,7 @@ namespace MonitorFiscal.Classes
                                 vStrXmlRetorno = wsContRsCons400.nfeConsultaNF(xNo).OuterXml;
                             }
                         }
-                        if (cVersaoDados == "4.00")
+                        else if (cVersaoDados == "4.00")
                         {
                             System.Net.NetworkCredential myNetworkCredentials = new System.Net.NetworkCredential();
                             Consulta400.Proxy = webProxy;
@@ -1660,7 +1661,7 @@ namespace MonitorFiscal.Classes
 
             DateTime data = DateTime.Now;
             xChave = "ID" + xChave.Trim();
-            string cArqInuNota = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><inutNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"" + cVersaoDados + "\"><infInut Id=\"" + xChave.Trim() + "\"><tpAmb>" + vAmbiente.ToString() + "</tpAmb><xServ>INUTILIZAR</xServ><cUF>" + vUF.ToString().Trim() + "</cUF><ano>" + data.ToString("yy").Trim() + "</ano><CNPJ>" + Properties.Settings.Default.SettingCnpj.Trim() + "</CNPJ><mod>55</mod><serie>" + (Convert.ToInt32(xSerie)).ToString().Trim() + "</serie><nNFIni>" + (Convert.ToInt32(xNotaInicial)).ToString().Trim() + "</nNFIni><nNFFin>" + (Convert.ToInt32(xNotaFinal)).ToString().Trim() + "</nNFFin><xJust>" + xJustificativa.Trim() + "</xJust></infInut></inutNFe>";
+            string cArqInuNota = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><inutNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"" + cVersaoDados + "\"><infInut Id=\"" + xChave.Trim() + "\"><tpAmb>" + vAmbiente.ToString() + "</tpAmb><xServ>INUTILIZAR</xServ><cUF>" + vUF.ToString().Trim() + "</cUF><ano>" + data.ToString("yy").Trim() + "</ano><CNPJ>" + Properties.Settings.Default.SettingCnpj.Trim() + "</CNPJ><mod>55</mod><serie>" + (Convert.ToInt32(xSerie)).ToString().Trim() + "</serie><nNFIni>" + (Convert.ToInt32(xNotaInicial)).ToString().Trim() + "</nNFIni><nNFFin>" + (Convert.ToInt32(xNotaFinal)).ToString().Trim() + "</nNFFin><xJust>" + System.Security.SecurityElement.Escape(xJustificativa.Trim()) + "</xJust></infInut></inutNFe>";
             string caminho_ = vPastaXMLEnvio + "\\" + xChave.Substring(2) + "-ped-inu.xml";
             StreamWriter arqINU = File.CreateText(caminho_);
             arqINU.Write(cArqInuNota);
@@ -2037,7 +2038,7 @@ namespace MonitorFiscal.Classes
 
         private void reader_ValidationEventHandler(object sender, ValidationEventArgs e)
         {
-            cErro = "Linha: " + e.Exception.LineNumber +
+            cErro += "Linha: " + e.Exception.LineNumber +
                     " Coluna: " + e.Exception.LinePosition +
                     " Erro: " + e.Exception.Message + "\r\n";
         }

@@ -78,10 +78,10 @@ namespace MonitorFiscal.Classes
                         // Carrega o Arquivo nfse.xml e joga na variavel string_xml
                         objReader = File.OpenText(arquivoXML);
                         arq_string = objReader.ReadToEnd();
+                        objReader.Close();
                         posInicial = arq_string.IndexOf("<tipos:Rps");
                         posFinal = arq_string.IndexOf("</tipos:Rps>");
                         arq_string = arq_string.Substring(posInicial, (posFinal + "</tipos:Rps>".Length) - posInicial);
-                        objReader.Close();
                         break;
                     }
                 case (2):
@@ -89,10 +89,10 @@ namespace MonitorFiscal.Classes
                         // Carrega o Arquivo nfse.xml e joga na variavel string_xml
                         objReader = File.OpenText(arquivoXML);
                         arq_string = objReader.ReadToEnd();
+                        objReader.Close();
                         posInicial = arq_string.IndexOf("<RPS");
                         posFinal = arq_string.IndexOf("</RPS>");
                         arq_string = arq_string.Substring(posInicial, (posFinal + "</RPS>".Length) - posInicial);
-                        objReader.Close();
                         break;
                     }
                 case (5):
@@ -108,10 +108,10 @@ namespace MonitorFiscal.Classes
                         // Carrega o Arquivo nfse.xml e joga na variavel string_xml
                         objReader = File.OpenText(arquivoXML);
                         arq_string = objReader.ReadToEnd();
+                        objReader.Close();
                         posInicial = arq_string.IndexOf("<tc:Rps");
                         posFinal = arq_string.IndexOf("</tc:Rps>");
                         arq_string = arq_string.Substring(posInicial, (posFinal + "</tc:Rps>".Length) - posInicial);
-                        objReader.Close();
                         break;
                     }
             }
@@ -795,7 +795,8 @@ namespace MonitorFiscal.Classes
             XmlNfeDadosMsg = monta_xml_cancelamento(inscricao_municipal, numero_nota, cod_cidade, motivo_cancelamento, cnpj_);
             if (string.IsNullOrEmpty(msg_erro))
             {
-                if (GeradorXML != 5)
+                // São Paulo's (2) comes back from monta_xml_cancelamento already signed.
+                if (GeradorXML != 5 && GeradorXML != 2)
                 {
                     Assinar(XmlNfeDadosMsg, "", oCertificado);
                     VerificaAssinaturaXml();
@@ -998,7 +999,7 @@ namespace MonitorFiscal.Classes
                             strXml += "<tipos:Cnpj>" + cnpj_ + "</tipos:Cnpj>";
                             strXml += "<tipos:InscricaoMunicipal>" + inscricao_municipal_ + "</tipos:InscricaoMunicipal>";
                             strXml += "</Prestador>";
-                            strXml += "</CancelarNfseEnvio>";
+                            strXml += "</ConsultarNfseRpsEnvio>";
                         }
 
                         catch
@@ -1023,7 +1024,7 @@ namespace MonitorFiscal.Classes
                             strXml += "<tipos:Cnpj>" + cnpj_ + "</tipos:Cnpj>";
                             strXml += "<tipos:InscricaoMunicipal>" + inscricao_municipal_ + "</tipos:InscricaoMunicipal>";
                             strXml += "</Prestador>";
-                            strXml += "</CancelarNfseEnvio>";
+                            strXml += "</ConsultarNfseRpsEnvio>";
                         }
                         catch
                         {
@@ -1047,7 +1048,7 @@ namespace MonitorFiscal.Classes
                             strXml += "<tipos:Cnpj>" + cnpj_ + "</tipos:Cnpj>";
                             strXml += "<tipos:InscricaoMunicipal>" + inscricao_municipal_ + "</tipos:InscricaoMunicipal>";
                             strXml += "</Prestador>";
-                            strXml += "</CancelarNfseEnvio>";
+                            strXml += "</ConsultarNfseRpsEnvio>";
                         }
                         catch
                         {
@@ -1208,7 +1209,7 @@ namespace MonitorFiscal.Classes
                                     (doc.DocumentElement["Pedido"] ?? doc.DocumentElement).AppendChild(doc.ImportNode(xmlDigitalSignature, true));
                                 else if (GeradorXML == 5)
                                 {
-                                    if (pUri != "nao")
+                                    if (!string.IsNullOrEmpty(pUri) && pUri != "nao")
                                     {
                                         string pedido_ = doc.DocumentElement["LoteRps"].ChildNodes[4].ChildNodes[0].OuterXml;
                                         doc.DocumentElement.AppendChild(doc.ImportNode(xmlDigitalSignature, true));

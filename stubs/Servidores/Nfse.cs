@@ -714,15 +714,16 @@ namespace Servidores
             return doc;
         }
 
-        // The last signature of the message is checked: São Paulo's cancel is signed twice, and the
-        // second signature covers the first.
+        // A message carries at most one signature: one signed twice does not fit the schemas.
         static void ConfereAssinatura(XmlDocument msg)
         {
             XmlNodeList assinaturas = msg.GetElementsByTagName("Signature", "http://www.w3.org/2000/09/xmldsig#");
             if (assinaturas.Count == 0)
                 return;
+            if (assinaturas.Count > 1)
+                throw new Exception("Mensagem com " + assinaturas.Count + " assinaturas: o esquema admite uma só.");
             SignedXml sx = new SignedXml(msg);
-            sx.LoadXml((XmlElement)assinaturas[assinaturas.Count - 1]);
+            sx.LoadXml((XmlElement)assinaturas[0]);
             System.Security.Cryptography.X509Certificates.X509Certificate2 cert = Sefaz.Certificado(sx);
             if (cert == null || !sx.CheckSignature(cert, true))
                 throw new Exception("Assinatura digital inválida: a mensagem foi alterada depois de assinada ou não confere com o certificado da assinatura.");

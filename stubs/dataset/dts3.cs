@@ -18,7 +18,7 @@ namespace dataset
         {
             public notaDataTable() : base("nota", b => new notaRow(b))
             {
-                // hora_saida comes first: estorno drops every other column from index 1 on and
+                // hora_saida comes first: estorno drops every column from index 1 on and
                 // then merges "SELECT CAST(hora_saida AS interval) AS hora_saida, * FROM nota".
                 Coluna<TimeSpan>("hora_saida");
                 Coluna<bool>("status");

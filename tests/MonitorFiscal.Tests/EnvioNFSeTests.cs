@@ -341,6 +341,19 @@ namespace MonitorFiscal.Tests
             }
         }
 
+        /// <summary>Com o título da venda já baixado, a NFS-e é cancelada na prefeitura, mas a venda não é estornada.</summary>
+        [Fact]
+        public void CancelamentoComTituloBaixadoNaoEstornaAVenda()
+        {
+            Clica("enviarNFSe");
+            Valor("UPDATE titulos SET baixas = 1, saldo = 100 WHERE empresa_id = 1 AND nrocomum = @p0", nrocomum);
+            Assert.Contains(Clica("colCancelarNFSe", ""), v => v.Contains("CANCELADA NA PREFEITURA"));
+
+            Aguarda(() => !(bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
+            Assert.True((bool)Valor("SELECT situacao FROM pedido WHERE empresa_id = 1 AND pedido = @p0", pedido));
+            Assert.True((bool)Valor("SELECT situacao FROM titulos WHERE empresa_id = 1 AND nrocomum = @p0", nrocomum));
+        }
+
         [Fact]
         public void CancelamentoRecusadoNaConfirmacaoNaoFazNada()
         {
