@@ -1092,11 +1092,11 @@ namespace MonitorFiscal
             this.lblambientecte.Text = "H";
             this.lblambientecte.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
+            InitializeComponentAbaNFe();
+            InitializeComponentPesquisaNFeEAbaNFSe();
+            InitializeComponentPesquisaNFSeEOutrasAbas();
+            InitializeComponentConfiguracao();
+            InitializeComponentBancoERelogio();
         }
 
         private System.ComponentModel.IContainer components = null;

@@ -13,7 +13,7 @@ namespace MonitorFiscal
         /// <summary>
         /// Grid columns bind to dtNFe by DataPropertyName, so rename both together.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeComponentAbaNFe()
         {
             DataGridViewCellStyle dataGridViewCellStyle67 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle68 = new DataGridViewCellStyle();

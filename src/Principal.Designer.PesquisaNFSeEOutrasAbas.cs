@@ -11,7 +11,7 @@ namespace MonitorFiscal
     /// <summary>
     /// Builds the NFS-e filters, status legend, send footer and remaining tabs.
     /// </summary>
-    private void InitializeComponentPart4() {
+    private void InitializeComponentPesquisaNFSeEOutrasAbas() {
         {
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(Principal));
             this.panel25.Controls.Add((Control)this.label85);

@@ -9,7 +9,7 @@ namespace MonitorFiscal
 {
   public partial class Principal : Form_pai3
   {
-		private void InitializeComponentPart6()
+		private void InitializeComponentBancoERelogio()
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(Principal));
 			groupBoxCustom2.Margin = new Padding(4, 3, 4, 3);

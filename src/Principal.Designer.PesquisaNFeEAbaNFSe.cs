@@ -11,7 +11,7 @@ namespace MonitorFiscal
 {
     public partial class Principal : Meus_Controles.Form_pai3
     {
-        private void InitializeComponentPart3()
+        private void InitializeComponentPesquisaNFeEAbaNFSe()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Principal));
             this.btnEnviarNFe.Location = new System.Drawing.Point(1135, 4);

@@ -21,7 +21,7 @@ namespace MonitorFiscal
         /// Images are read from Principal's resources by "controlName.Property" keys, so a renamed
         /// control loses its image unless its resource keys are renamed too.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializeComponentConfiguracao()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Principal));
             this.btnTestarConexao.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btnTestarConexao.BackgroundImage")));
