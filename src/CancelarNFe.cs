@@ -35,8 +35,8 @@ namespace MonitorFiscal
             InitializeComponent();
             // Centres the dialog on Principal.principal's size; StartPosition is Manual so these
             // values are kept.
-            Left = ((Control)Principal.principal).Width / 2 - Width / 2;
-            Top = ((Control)Principal.principal).Height / 2 - Height / 2;
+            Left = Principal.principal.Width / 2 - Width / 2;
+            Top = Principal.principal.Height / 2 - Height / 2;
         }
 
         private void pictureBox6_Click(object sender, EventArgs e)

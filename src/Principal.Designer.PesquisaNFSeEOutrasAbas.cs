@@ -12,9 +12,8 @@ namespace MonitorFiscal
     /// Builds the NFS-e filters, status legend, send footer and remaining tabs.
     /// </summary>
     private void InitializeComponentPesquisaNFSeEOutrasAbas() {
-        {
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(Principal));
-            this.panel25.Controls.Add((Control)this.label85);
+            this.panel25.Controls.Add(this.label85);
             this.panel25.Dock = DockStyle.Top;
             this.panel25.Location = new Point(0, 89);
             this.panel25.Name = "panel25";
@@ -96,7 +95,7 @@ namespace MonitorFiscal
             this.chSelecionaTudoNFSe.Name = "chSelecionaTudoNFSe";
             this.chSelecionaTudoNFSe.Size = new Size(15, 20);
             this.chSelecionaTudoNFSe.TabIndex = 4023;
-            this.toolTip1.SetToolTip((Control)this.chSelecionaTudoNFSe, "Clique aqui para selecionar todas as NFS-e\'s abaixo");
+            this.toolTip1.SetToolTip(this.chSelecionaTudoNFSe, "Clique aqui para selecionar todas as NFS-e\'s abaixo");
             this.chSelecionaTudoNFSe.UseVisualStyleBackColor = true;
             this.chSelecionaTudoNFSe.CheckedChanged += new EventHandler(chSelecionaTudoNFSe_CheckedChanged);
             this.chSelecionaTudoNFSe.Click += new EventHandler(chSelecionaTudoNFSe_Click);
@@ -141,14 +140,14 @@ namespace MonitorFiscal
             this.label85.TabIndex = 5;
             this.label85.Text = " - NFS-e Autorizada";
             this.pnRodapeNFSe.BackColor = Color.DodgerBlue;
-            this.pnRodapeNFSe.Controls.Add((Control)this.btnLimparListaErrosNFSe);
-            this.pnRodapeNFSe.Controls.Add((Control)this.btnLimparResultadoNFSe);
-            this.pnRodapeNFSe.Controls.Add((Control)this.panel29);
-            this.pnRodapeNFSe.Controls.Add((Control)this.listaErrosNFSe);
-            this.pnRodapeNFSe.Controls.Add((Control)this.label74);
-            this.pnRodapeNFSe.Controls.Add((Control)this.listaResultadoEnvioNFSe);
-            this.pnRodapeNFSe.Controls.Add((Control)this.label75);
-            this.pnRodapeNFSe.Controls.Add((Control)this.btnEnviarNFSe);
+            this.pnRodapeNFSe.Controls.Add(this.btnLimparListaErrosNFSe);
+            this.pnRodapeNFSe.Controls.Add(this.btnLimparResultadoNFSe);
+            this.pnRodapeNFSe.Controls.Add(this.panel29);
+            this.pnRodapeNFSe.Controls.Add(this.listaErrosNFSe);
+            this.pnRodapeNFSe.Controls.Add(this.label74);
+            this.pnRodapeNFSe.Controls.Add(this.listaResultadoEnvioNFSe);
+            this.pnRodapeNFSe.Controls.Add(this.label75);
+            this.pnRodapeNFSe.Controls.Add(this.btnEnviarNFSe);
             this.pnRodapeNFSe.Dock = DockStyle.Bottom;
             this.pnRodapeNFSe.Location = new Point(0, 319);
             this.pnRodapeNFSe.Name = "pnRodapeNFSe";
@@ -175,7 +174,7 @@ namespace MonitorFiscal
             this.btnLimparListaErrosNFSe.TabIndex = 4054;
             this.btnLimparListaErrosNFSe.Text = "Limpar";
             this.btnLimparListaErrosNFSe.TextAlign = ContentAlignment.TopRight;
-            this.toolTip1.SetToolTip((Control)this.btnLimparListaErrosNFSe, "Clique aqui para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.btnLimparListaErrosNFSe, "Clique aqui para realizar a pesquisa");
             this.btnLimparListaErrosNFSe.UseVisualStyleBackColor = true;
             this.btnLimparListaErrosNFSe.Visible = false;
             this.btnLimparListaErrosNFSe.Click += new EventHandler(btnLimparListaErrosNFSe_Click);
@@ -200,7 +199,7 @@ namespace MonitorFiscal
             this.btnLimparResultadoNFSe.TabIndex = 4053;
             this.btnLimparResultadoNFSe.Text = "Limpar";
             this.btnLimparResultadoNFSe.TextAlign = ContentAlignment.TopRight;
-            this.toolTip1.SetToolTip((Control)this.btnLimparResultadoNFSe, "Clique aqui para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.btnLimparResultadoNFSe, "Clique aqui para realizar a pesquisa");
             this.btnLimparResultadoNFSe.UseVisualStyleBackColor = true;
             this.btnLimparResultadoNFSe.Visible = false;
             this.btnLimparResultadoNFSe.Click += new EventHandler(btnLimparResultadoNFSe_Click);
@@ -275,15 +274,15 @@ namespace MonitorFiscal
             this.btnEnviarNFSe.TabIndex = 6;
             this.btnEnviarNFSe.Text = "ENVIAR";
             this.btnEnviarNFSe.TextAlign = ContentAlignment.BottomCenter;
-            this.toolTip1.SetToolTip((Control)this.btnEnviarNFSe, "Clique aqui para enviar a NF-e para a SEFAZ");
+            this.toolTip1.SetToolTip(this.btnEnviarNFSe, "Clique aqui para enviar a NF-e para a SEFAZ");
             this.btnEnviarNFSe.UseVisualStyleBackColor = true;
             this.btnEnviarNFSe.Click += new EventHandler(btnEnviarNFSe_Click);
             this.pnTopoNFSe.BackColor = Color.DodgerBlue;
             this.pnTopoNFSe.BorderStyle = BorderStyle.Fixed3D;
-            this.pnTopoNFSe.Controls.Add((Control)this.pnPesquisaClienteNFSe);
-            this.pnTopoNFSe.Controls.Add((Control)this.pnPeriodoNFSe);
-            this.pnTopoNFSe.Controls.Add((Control)this.panel35);
-            this.pnTopoNFSe.Controls.Add((Control)this.panel36);
+            this.pnTopoNFSe.Controls.Add(this.pnPesquisaClienteNFSe);
+            this.pnTopoNFSe.Controls.Add(this.pnPeriodoNFSe);
+            this.pnTopoNFSe.Controls.Add(this.panel35);
+            this.pnTopoNFSe.Controls.Add(this.panel36);
             this.pnTopoNFSe.Dock = DockStyle.Top;
             this.pnTopoNFSe.Location = new Point(0, 0);
             this.pnTopoNFSe.Name = "pnTopoNFSe";
@@ -291,12 +290,12 @@ namespace MonitorFiscal
             this.pnTopoNFSe.TabIndex = 20;
             this.pnPesquisaClienteNFSe.BackColor = Color.DodgerBlue;
             this.pnPesquisaClienteNFSe.BorderStyle = BorderStyle.Fixed3D;
-            this.pnPesquisaClienteNFSe.Controls.Add((Control)this.lblNomeClienteNFSe);
-            this.pnPesquisaClienteNFSe.Controls.Add((Control)this.btnExcluirClienteNFSe);
-            this.pnPesquisaClienteNFSe.Controls.Add((Control)this.btnPesquisarClienteNFSe);
-            this.pnPesquisaClienteNFSe.Controls.Add((Control)this.lblCnpfCpfClienteNFSe);
-            this.pnPesquisaClienteNFSe.Controls.Add((Control)this.label46);
-            this.pnPesquisaClienteNFSe.Controls.Add((Control)this.label47);
+            this.pnPesquisaClienteNFSe.Controls.Add(this.lblNomeClienteNFSe);
+            this.pnPesquisaClienteNFSe.Controls.Add(this.btnExcluirClienteNFSe);
+            this.pnPesquisaClienteNFSe.Controls.Add(this.btnPesquisarClienteNFSe);
+            this.pnPesquisaClienteNFSe.Controls.Add(this.lblCnpfCpfClienteNFSe);
+            this.pnPesquisaClienteNFSe.Controls.Add(this.label46);
+            this.pnPesquisaClienteNFSe.Controls.Add(this.label47);
             this.pnPesquisaClienteNFSe.Location = new Point(193, 3);
             this.pnPesquisaClienteNFSe.Name = "pnPesquisaClienteNFSe";
             this.pnPesquisaClienteNFSe.Size = new Size(469, 78);
@@ -330,7 +329,7 @@ namespace MonitorFiscal
             this.btnExcluirClienteNFSe.Size = new Size(29, 26);
             this.btnExcluirClienteNFSe.TabIndex = 4044;
             this.btnExcluirClienteNFSe.TextAlign = ContentAlignment.TopRight;
-            this.toolTip1.SetToolTip((Control)this.btnExcluirClienteNFSe, "Clique aqui para excluir");
+            this.toolTip1.SetToolTip(this.btnExcluirClienteNFSe, "Clique aqui para excluir");
             this.btnExcluirClienteNFSe.UseVisualStyleBackColor = true;
             this.btnExcluirClienteNFSe.Click += new EventHandler(btnExcluirClienteNFSe_Click);
             this.btnPesquisarClienteNFSe.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -352,7 +351,7 @@ namespace MonitorFiscal
             this.btnPesquisarClienteNFSe.Size = new Size(29, 26);
             this.btnPesquisarClienteNFSe.TabIndex = 4043;
             this.btnPesquisarClienteNFSe.TextAlign = ContentAlignment.TopRight;
-            this.toolTip1.SetToolTip((Control)this.btnPesquisarClienteNFSe, "Clique aqui para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.btnPesquisarClienteNFSe, "Clique aqui para realizar a pesquisa");
             this.btnPesquisarClienteNFSe.UseVisualStyleBackColor = true;
             this.btnPesquisarClienteNFSe.Click += new EventHandler(btnPesquisarClienteNFSe_Click);
             this.lblCnpfCpfClienteNFSe.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -386,11 +385,11 @@ namespace MonitorFiscal
             this.label47.TextAlign = ContentAlignment.MiddleCenter;
             this.pnPeriodoNFSe.BackColor = Color.DodgerBlue;
             this.pnPeriodoNFSe.BorderStyle = BorderStyle.Fixed3D;
-            this.pnPeriodoNFSe.Controls.Add((Control)this.picseta1);
-            this.pnPeriodoNFSe.Controls.Add((Control)this.btnPesquisarNFSePeriodo);
-            this.pnPeriodoNFSe.Controls.Add((Control)this.panel30);
-            this.pnPeriodoNFSe.Controls.Add((Control)this.panel33);
-            this.pnPeriodoNFSe.Controls.Add((Control)this.label95);
+            this.pnPeriodoNFSe.Controls.Add(this.picseta1);
+            this.pnPeriodoNFSe.Controls.Add(this.btnPesquisarNFSePeriodo);
+            this.pnPeriodoNFSe.Controls.Add(this.panel30);
+            this.pnPeriodoNFSe.Controls.Add(this.panel33);
+            this.pnPeriodoNFSe.Controls.Add(this.label95);
             this.pnPeriodoNFSe.Location = new Point(667, 3);
             this.pnPeriodoNFSe.Name = "pnPeriodoNFSe";
             this.pnPeriodoNFSe.Size = new Size(334, 78);
@@ -403,7 +402,7 @@ namespace MonitorFiscal
             this.picseta1.Size = new Size(36, 32);
             this.picseta1.TabIndex = 235;
             this.picseta1.TabStop = false;
-            this.toolTip1.SetToolTip((Control)this.picseta1, "Clique aqui para consultar a disponibilidade dos servidores da SEFAZ");
+            this.toolTip1.SetToolTip(this.picseta1, "Clique aqui para consultar a disponibilidade dos servidores da SEFAZ");
             this.picseta1.Visible = false;
             this.btnPesquisarNFSePeriodo.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
             this.btnPesquisarNFSePeriodo.BackgroundImage = (Image)componentResourceManager.GetObject("btnPesquisarNFSePeriodo.BackgroundImage");
@@ -424,19 +423,19 @@ namespace MonitorFiscal
             this.btnPesquisarNFSePeriodo.Size = new Size(44, 35);
             this.btnPesquisarNFSePeriodo.TabIndex = 21;
             this.btnPesquisarNFSePeriodo.TextAlign = ContentAlignment.TopRight;
-            this.toolTip1.SetToolTip((Control)this.btnPesquisarNFSePeriodo, "Clique aqui para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.btnPesquisarNFSePeriodo, "Clique aqui para realizar a pesquisa");
             this.btnPesquisarNFSePeriodo.UseVisualStyleBackColor = true;
             this.btnPesquisarNFSePeriodo.Click += new EventHandler(btnPesquisarNFSePeriodo_Click);
             this.panel30.BackColor = Color.White;
-            this.panel30.Controls.Add((Control)this.panel31);
-            this.panel30.Controls.Add((Control)this.panel32);
-            this.panel30.Controls.Add((Control)this.dtInicioNFSe);
+            this.panel30.Controls.Add(this.panel31);
+            this.panel30.Controls.Add(this.panel32);
+            this.panel30.Controls.Add(this.dtInicioNFSe);
             this.panel30.Location = new Point(5, 23);
             this.panel30.Name = "panel30";
             this.panel30.Size = new Size(109, 46);
             this.panel30.TabIndex = 6;
             this.panel31.BackColor = Color.DodgerBlue;
-            this.panel31.Controls.Add((Control)this.label92);
+            this.panel31.Controls.Add(this.label92);
             this.panel31.Location = new Point(0, 0);
             this.panel31.Name = "panel31";
             this.panel31.Size = new Size(109, 15);
@@ -450,7 +449,7 @@ namespace MonitorFiscal
             this.label92.TabIndex = 7;
             this.label92.Text = "Data Inicial";
             this.panel32.BackColor = Color.Navy;
-            this.panel32.Controls.Add((Control)this.label93);
+            this.panel32.Controls.Add(this.label93);
             this.panel32.Location = new Point(0, 0);
             this.panel32.Name = "panel32";
             this.panel32.Size = new Size(109, 15);
@@ -472,14 +471,14 @@ namespace MonitorFiscal
             this.dtInicioNFSe.TabIndex = 3;
             this.dtInicioNFSe.ValueChanged += new EventHandler(dtInicioNFSe_ValueChanged);
             this.panel33.BackColor = Color.White;
-            this.panel33.Controls.Add((Control)this.panel34);
-            this.panel33.Controls.Add((Control)this.dtFimNFSe);
+            this.panel33.Controls.Add(this.panel34);
+            this.panel33.Controls.Add(this.dtFimNFSe);
             this.panel33.Location = new Point(120, 23);
             this.panel33.Name = "panel33";
             this.panel33.Size = new Size(109, 46);
             this.panel33.TabIndex = 7;
             this.panel34.BackColor = Color.DodgerBlue;
-            this.panel34.Controls.Add((Control)this.label94);
+            this.panel34.Controls.Add(this.label94);
             this.panel34.Location = new Point(0, 0);
             this.panel34.Name = "panel34";
             this.panel34.Size = new Size(109, 15);
@@ -513,13 +512,13 @@ namespace MonitorFiscal
             this.panel35.Anchor = AnchorStyles.Right;
             this.panel35.BackColor = Color.DodgerBlue;
             this.panel35.BorderStyle = BorderStyle.Fixed3D;
-            this.panel35.Controls.Add((Control)this.txtPesquisarRPS);
-            this.panel35.Controls.Add((Control)this.btnPesquisarRPS);
-            this.panel35.Controls.Add((Control)this.label42);
-            this.panel35.Controls.Add((Control)this.txtPesquisarNFSe);
-            this.panel35.Controls.Add((Control)this.btnPesquisarNFSe);
-            this.panel35.Controls.Add((Control)this.label96);
-            this.panel35.Controls.Add((Control)this.label97);
+            this.panel35.Controls.Add(this.txtPesquisarRPS);
+            this.panel35.Controls.Add(this.btnPesquisarRPS);
+            this.panel35.Controls.Add(this.label42);
+            this.panel35.Controls.Add(this.txtPesquisarNFSe);
+            this.panel35.Controls.Add(this.btnPesquisarNFSe);
+            this.panel35.Controls.Add(this.label96);
+            this.panel35.Controls.Add(this.label97);
             this.panel35.Location = new Point(1010, 3);
             this.panel35.Name = "panel35";
             this.panel35.Size = new Size(232, 78);
@@ -534,7 +533,7 @@ namespace MonitorFiscal
             this.txtPesquisarRPS.Name = "txtPesquisarRPS";
             this.txtPesquisarRPS.Size = new Size(107, 23);
             this.txtPesquisarRPS.TabIndex = 4046;
-            this.toolTip1.SetToolTip((Control)this.txtPesquisarRPS, "Digite o número do RPS e pressione a tecla TAB ou ENTER de seu teclado para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.txtPesquisarRPS, "Digite o número do RPS e pressione a tecla TAB ou ENTER de seu teclado para realizar a pesquisa");
             this.txtPesquisarRPS.KeyPress += new KeyPressEventHandler(txtPesquisarRPS_KeyPress);
             this.txtPesquisarRPS.PreviewKeyDown += new PreviewKeyDownEventHandler(txtPesquisarRPS_PreviewKeyDown);
             this.btnPesquisarRPS.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -556,7 +555,7 @@ namespace MonitorFiscal
             this.btnPesquisarRPS.Size = new Size(29, 26);
             this.btnPesquisarRPS.TabIndex = 4047;
             this.btnPesquisarRPS.TextAlign = ContentAlignment.TopRight;
-            this.toolTip1.SetToolTip((Control)this.btnPesquisarRPS, "Clique aqui para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.btnPesquisarRPS, "Clique aqui para realizar a pesquisa");
             this.btnPesquisarRPS.UseVisualStyleBackColor = true;
             this.btnPesquisarRPS.Click += new EventHandler(btnPesquisarRPS_Click);
             this.label42.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -577,7 +576,7 @@ namespace MonitorFiscal
             this.txtPesquisarNFSe.Name = "txtPesquisarNFSe";
             this.txtPesquisarNFSe.Size = new Size(107, 23);
             this.txtPesquisarNFSe.TabIndex = 21;
-            this.toolTip1.SetToolTip((Control)this.txtPesquisarNFSe, "Digite o número da NFS-e e pressione a tecla TAB ou ENTER de seu teclado para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.txtPesquisarNFSe, "Digite o número da NFS-e e pressione a tecla TAB ou ENTER de seu teclado para realizar a pesquisa");
             this.txtPesquisarNFSe.KeyPress += new KeyPressEventHandler(txtPesquisarNFSe_KeyPress);
             this.txtPesquisarNFSe.PreviewKeyDown += new PreviewKeyDownEventHandler(txtPesquisarNFSe_PreviewKeyDown);
             this.btnPesquisarNFSe.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -599,7 +598,7 @@ namespace MonitorFiscal
             this.btnPesquisarNFSe.Size = new Size(29, 26);
             this.btnPesquisarNFSe.TabIndex = 4044;
             this.btnPesquisarNFSe.TextAlign = ContentAlignment.TopRight;
-            this.toolTip1.SetToolTip((Control)this.btnPesquisarNFSe, "Clique aqui para realizar a pesquisa");
+            this.toolTip1.SetToolTip(this.btnPesquisarNFSe, "Clique aqui para realizar a pesquisa");
             this.btnPesquisarNFSe.UseVisualStyleBackColor = true;
             this.btnPesquisarNFSe.Click += new EventHandler(btnPesquisarNFSe_Click);
             this.label96.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -622,8 +621,8 @@ namespace MonitorFiscal
             this.label97.TextAlign = ContentAlignment.MiddleCenter;
             this.panel36.BackColor = Color.DodgerBlue;
             this.panel36.BorderStyle = BorderStyle.Fixed3D;
-            this.panel36.Controls.Add((Control)this.comboSituacaoNFSe);
-            this.panel36.Controls.Add((Control)this.label98);
+            this.panel36.Controls.Add(this.comboSituacaoNFSe);
+            this.panel36.Controls.Add(this.label98);
             this.panel36.Location = new Point(2, 3);
             this.panel36.Name = "panel36";
             this.panel36.Size = new Size(186, 78);
@@ -661,7 +660,7 @@ namespace MonitorFiscal
             this.label98.Text = " Situação da NFS-e";
             this.label98.TextAlign = ContentAlignment.MiddleCenter;
             this.tabNFCe.BackColor = System.Drawing.Color.Gainsboro;
-            this.tabNFCe.Controls.Add((Control)this.label106);
+            this.tabNFCe.Controls.Add(this.label106);
             this.tabNFCe.Cursor = Cursors.Hand;
             this.tabNFCe.ForeColor = System.Drawing.Color.DodgerBlue;
             this.tabNFCe.Location = new Point(4, 25);
@@ -714,7 +713,7 @@ namespace MonitorFiscal
             this.tabPDV.TabIndex = 7;
             this.tabPDV.Text = "PDV";
             this.tabSobreOCertificado.BackColor = System.Drawing.Color.Gainsboro;
-            this.tabSobreOCertificado.Controls.Add((Control)this.lblCertificado);
+            this.tabSobreOCertificado.Controls.Add(this.lblCertificado);
             this.tabSobreOCertificado.Cursor = Cursors.Hand;
             this.tabSobreOCertificado.ForeColor = System.Drawing.Color.DodgerBlue;
             this.tabSobreOCertificado.Location = new Point(4, 25);
@@ -752,7 +751,7 @@ namespace MonitorFiscal
             this.picConfiguraString.SizeMode = PictureBoxSizeMode.CenterImage;
             this.picConfiguraString.TabIndex = 334;
             this.picConfiguraString.TabStop = false;
-            this.toolTip1.SetToolTip((Control)this.picConfiguraString, "Clique aqui para configurações gerais");
+            this.toolTip1.SetToolTip(this.picConfiguraString, "Clique aqui para configurações gerais");
             this.picConfiguraString.Visible = false;
             this.picConfiguraString.Click += new EventHandler(picConfiguraString_Click);
             this.btnAcessar.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -775,7 +774,7 @@ namespace MonitorFiscal
             this.btnAcessar.Size = new Size(149, 45);
             this.btnAcessar.TabIndex = 6;
             this.btnAcessar.Text = "      ACESSAR";
-            this.toolTip1.SetToolTip((Control)this.btnAcessar, "Clique aqui para acessar");
+            this.toolTip1.SetToolTip(this.btnAcessar, "Clique aqui para acessar");
             this.btnAcessar.UseVisualStyleBackColor = true;
             this.btnAcessar.Click += new EventHandler(btnAcessar_Click);
             this.btnSalvarConfiguracao.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
@@ -799,11 +798,10 @@ namespace MonitorFiscal
             this.btnSalvarConfiguracao.TabIndex = 342;
             this.btnSalvarConfiguracao.Text = "Salvar Configurações";
             this.btnSalvarConfiguracao.TextAlign = ContentAlignment.MiddleRight;
-            this.toolTip1.SetToolTip((Control)this.btnSalvarConfiguracao, "Clique aqui para salvar as configurações");
+            this.toolTip1.SetToolTip(this.btnSalvarConfiguracao, "Clique aqui para salvar as configurações");
             this.btnSalvarConfiguracao.UseVisualStyleBackColor = true;
             this.btnSalvarConfiguracao.Click += new EventHandler(btnSalvarConfiguracao_Click);
             this.btnTestarConexao.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom);
-        }
     }
 }
 }
