@@ -32,30 +32,30 @@ namespace MonitorFiscal.Classes
         public bool CancelaRPS(int numero_nfse, int numero_rps, int caixa_id, int pedido)
         {
             Principal.principal.Cursor = Cursors.WaitCursor;
-            nota_servico prevenda_nfse = new nota_servico();
+            nota_servico nfse = new nota_servico();
             certificado certificado = new certificado();
             certificado.pega_certificado();
-            prevenda_nfse.oCertificado = certificado.oCertificado;
+            nfse.oCertificado = certificado.oCertificado;
             // Company data is always read from row 0 of dtDadosEmpresa, so that table must hold at
             // least one row before this runs.
-            prevenda_nfse.MunicipioPrestador = Principal.principal.dtDadosEmpresa.Rows[0]["cidade"].ToString();
-            prevenda_nfse.GeradorXML = Principal.principal.gerador_nfse;
+            nfse.MunicipioPrestador = Principal.principal.dtDadosEmpresa.Rows[0]["cidade"].ToString();
+            nfse.GeradorXML = Principal.principal.gerador_nfse;
 
             // Parameter item 52 selects the service environment. If the parameter is missing,
             // vAmbiente keeps whatever value nota_servico starts with.
-            DataRow[] parametro46_47_52 = Principal.principal.dtParametro46_47_52AmbienteNFe.Select("item = 52");
-            if (parametro46_47_52.Length > 0)
+            DataRow[] parametro52 = Principal.principal.dtParametro46_47_52AmbienteNFe.Select("item = 52");
+            if (parametro52.Length > 0)
             {
-                prevenda_nfse.vAmbiente = Convert.ToInt32(parametro46_47_52[0]["campo_valor"]);
+                nfse.vAmbiente = Convert.ToInt32(parametro52[0]["campo_valor"]);
             }
             msg_erro = "";
-            prevenda_nfse.cancelamento(Principal.principal.dtDadosEmpresa.Rows[0]["inscricao_municipal"].ToString(), numero_nfse.ToString(), Principal.principal.dtDadosEmpresa.Rows[0]["codigo_municipio"].ToString(), "", Principal.principal.dtDadosEmpresa.Rows[0]["cgc_cic"].ToString());
-            msg_erro = prevenda_nfse.msg_erro;
+            nfse.cancelamento(Principal.principal.dtDadosEmpresa.Rows[0]["inscricao_municipal"].ToString(), numero_nfse.ToString(), Principal.principal.dtDadosEmpresa.Rows[0]["codigo_municipio"].ToString(), "", Principal.principal.dtDadosEmpresa.Rows[0]["cgc_cic"].ToString());
+            msg_erro = nfse.msg_erro;
 
             // The reply is parsed only when neither the local error nor the service error is set.
             // Otherwise the method falls through and returns false, with msg_erro holding the
             // local error.
-            if (string.IsNullOrEmpty(msg_erro) & string.IsNullOrEmpty(prevenda_nfse.ErroRetorno))
+            if (string.IsNullOrEmpty(msg_erro) & string.IsNullOrEmpty(nfse.ErroRetorno))
             {
                 DataSet dt = new DataSet();
 
@@ -65,13 +65,13 @@ namespace MonitorFiscal.Classes
                     // element. The lookups below index those tables by name and take row 0. An
                     // unreadable reply, a missing table or row throws, and the catch below turns
                     // that into a false result.
-                    XmlTextReader xmlFile = new XmlTextReader(new StringReader(prevenda_nfse.XMLRetorno));
+                    XmlTextReader xmlFile = new XmlTextReader(new StringReader(nfse.XMLRetorno));
                     dt.ReadXml(xmlFile);
 
                     // Each generator value answers with a different reply layout, so success is
                     // detected differently per case. A value not listed here skips the switch and
                     // returns false with no message.
-                    switch (prevenda_nfse.GeradorXML)
+                    switch (nfse.GeradorXML)
                     {
                         case 1:
                             // The flag is compared as the literal text "true". Any other casing or
@@ -177,7 +177,7 @@ namespace MonitorFiscal.Classes
                             using (FileStream arquivo = File.Create(AppDomain.CurrentDomain.BaseDirectory.ToString() + "nota_servico\\envio\\xmlCancelamento.xml"))
                             {
                                 StreamWriter escreve_txt = new StreamWriter(arquivo, Encoding.UTF8);
-                                escreve_txt.Write(prevenda_nfse.XMLRetorno);
+                                escreve_txt.Write(nfse.XMLRetorno);
                                 escreve_txt.Flush();
 
                                 escreve_txt.Close();
@@ -262,13 +262,12 @@ namespace MonitorFiscal.Classes
         {
             msg_erro = "";
             nome_arquivo_pendente = "";
-            nota_servico prevenda_nfse = new nota_servico();
+            nota_servico nfse = new nota_servico();
             certificado certificado = new certificado();
             certificado.pega_certificado();
-            prevenda_nfse.oCertificado = certificado.oCertificado;
+            nfse.oCertificado = certificado.oCertificado;
 
-            prevenda_nfse.mostrar_msgbox = false;
-            string retorno = null;
+            nfse.mostrar_msgbox = false;
 
             // -1 is the "not configured" marker. The empty catch below leaves it at -1 when the
             // parameter row is missing or holds no number.
@@ -286,26 +285,25 @@ namespace MonitorFiscal.Classes
             }
             else
             {
-                prevenda_nfse.MunicipioPrestador = Principal.principal.dtDadosEmpresa.Rows[0]["cidade"].ToString();
-                DataRow[] parametro46_47_52 = Principal.principal.dtParametro46_47_52AmbienteNFe.Select("item = 52");
-                if (parametro46_47_52.Length > 0)
+                nfse.MunicipioPrestador = Principal.principal.dtDadosEmpresa.Rows[0]["cidade"].ToString();
+                DataRow[] parametro52 = Principal.principal.dtParametro46_47_52AmbienteNFe.Select("item = 52");
+                if (parametro52.Length > 0)
                 {
-                    prevenda_nfse.vAmbiente = Convert.ToInt32(parametro46_47_52[0]["campo_valor"]);
+                    nfse.vAmbiente = Convert.ToInt32(parametro52[0]["campo_valor"]);
                 }
-                prevenda_nfse.XMLRetorno = "";
+                nfse.XMLRetorno = "";
 
-                prevenda_nfse.GeradorXML = Principal.principal.gerador_nfse;
+                nfse.GeradorXML = Principal.principal.gerador_nfse;
                 msg_erro = "";
-                retorno = xml;
                 // The stored value is the last batch used, so the send uses the next one. For
                 // example, a stored 41 sends batch 42, and 42 is what gets written back.
                 lote++;
-                prevenda_nfse.enviar_lote(retorno, DateTime.Now.ToString(), DateTime.Now.ToString(), "1", Convert.ToDouble(0), Convert.ToDouble(0), lote.ToString(), Principal.principal.dtDadosEmpresa.Rows[0]["cgc_cic"].ToString(), Principal.principal.dtDadosEmpresa.Rows[0]["inscricao_municipal"].ToString());
+                nfse.enviar_lote(xml, DateTime.Now.ToString(), DateTime.Now.ToString(), "1", 0, 0, lote.ToString(), Principal.principal.dtDadosEmpresa.Rows[0]["cgc_cic"].ToString(), Principal.principal.dtDadosEmpresa.Rows[0]["inscricao_municipal"].ToString());
 
-                if (!string.IsNullOrEmpty(prevenda_nfse.XMLRetorno))
+                if (!string.IsNullOrEmpty(nfse.XMLRetorno))
                 {
                     XmlDocument doc = new XmlDocument();
-                    doc.LoadXml(prevenda_nfse.XMLRetorno);
+                    doc.LoadXml(nfse.XMLRetorno);
                     string codigo = "", mensagem = "", correcao = "", recibo = "";
                     long numero_nfse = 0;
                     string protocolo_nfse = "";

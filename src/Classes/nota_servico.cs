@@ -507,10 +507,10 @@ namespace MonitorFiscal.Classes
                                         XMLRetorno = wsNControl.RecepcionarLoteRps(XmlNfeDadosMsg);
                                         using (var fsSource = File.Create(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_servico\envio\xmlEnviado.xml"))
                                         {
-                                            StreamWriter swXExited = new StreamWriter(fsSource, Encoding.UTF8);
-                                            swXExited.Write(XmlNfeDadosMsg);
-                                            swXExited.Flush();
-                                            swXExited.Close();
+                                            StreamWriter escreve_txt = new StreamWriter(fsSource, Encoding.UTF8);
+                                            escreve_txt.Write(XmlNfeDadosMsg);
+                                            escreve_txt.Flush();
+                                            escreve_txt.Close();
                                             fsSource.Close();
                                         }
                                         break;
@@ -635,10 +635,10 @@ namespace MonitorFiscal.Classes
                         {
                             using (var fsSource = File.Create(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_servico\envio\ConsultarLoteRpsEnvio.xml"))
                             {
-                                StreamWriter swXExited = new StreamWriter(fsSource, Encoding.UTF8);
-                                swXExited.Write(strXml);
-                                swXExited.Flush();
-                                swXExited.Close();
+                                StreamWriter escreve_txt = new StreamWriter(fsSource, Encoding.UTF8);
+                                escreve_txt.Write(strXml);
+                                escreve_txt.Flush();
+                                escreve_txt.Close();
                                 fsSource.Close();
                             }
 
@@ -1257,10 +1257,10 @@ namespace MonitorFiscal.Classes
             try
             {
 
-                System.Text.ASCIIEncoding get_ASCII = new System.Text.ASCIIEncoding();
+                System.Text.ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
                 RSACryptoServiceProvider key = new RSACryptoServiceProvider();
                 key = cert.PrivateKey as RSACryptoServiceProvider;
-                byte[] sArquivo = get_ASCII.GetBytes(sAssinatura);
+                byte[] sArquivo = ascii.GetBytes(sAssinatura);
                 RSAPKCS1SignatureFormatter assinar = new RSAPKCS1SignatureFormatter(key);
                 SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
                 byte[] hash = sha1.ComputeHash(sArquivo);
