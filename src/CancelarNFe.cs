@@ -53,16 +53,16 @@ namespace MonitorFiscal
 
         private void txtJustificativaCancelamentoNFe_TextChanged(object sender, EventArgs e)
         {
-            int num = 255;
-            string text = txtJustificativaCancelamentoNFe.Text;
-            for (int i = 0; i < text.Length; i++)
+            int caracteres_restantes = 255;
+            string justificativa = txtJustificativaCancelamentoNFe.Text;
+            for (int i = 0; i < justificativa.Length; i++)
             {
-                num--;
+                caracteres_restantes--;
             }
-            // The loop leaves num = 255 - text length, so num <= 240 means at least 15 characters;
-            // e.g. 15 characters give 240 and enable the button, 14 give 241. MaxLength 255 keeps
-            // num from going below zero.
-            if (num <= 240)
+            // The loop leaves caracteres_restantes = 255 - justificativa length, so 240 or less
+            // means at least 15 characters; e.g. 15 characters give 240 and enable the button, 14
+            // give 241. MaxLength 255 keeps caracteres_restantes from going below zero.
+            if (caracteres_restantes <= 240)
             {
                 btnCancelarNFe.Enabled = true;
             }
@@ -70,7 +70,7 @@ namespace MonitorFiscal
             {
                 btnCancelarNFe.Enabled = false;
             }
-            lblCaracteres1.Text = num.ToString();
+            lblCaracteres1.Text = caracteres_restantes.ToString();
         }
 
         private void pnCancelarNFe_Paint(object sender, PaintEventArgs e)

@@ -288,9 +288,9 @@ namespace MonitorFiscal.Classes
                 
                 // Builds a comma list of distinct nrocomum values for the IN clause. For example,
                 // 10, 10 and 12 give "10,12". Each value is narrowed to Int32 first.
-                var usersIds = dtCorrente.AsQueryable().Distinct().Select(order => order.nrocomum);
+                var nrocomuns = dtCorrente.AsQueryable().Distinct().Select(corrente => corrente.nrocomum);
                 String ids = "";
-                foreach (Int64 i in usersIds.Distinct())
+                foreach (Int64 i in nrocomuns.Distinct())
                 {
                     Int32 id = ((Int32)i);
                     ids = ids + id.ToString() + ",";
@@ -867,8 +867,8 @@ namespace MonitorFiscal.Classes
             PedidoItens.Merge(retorna.RetornaDataSet("SELECT codigo, lotes, operacao FROM pedido_item WHERE uso = 1 AND empresa_id = " + Empresa + " AND pedido = " + Pedido + " AND lotes <> '' ").Tables[0], true, MissingSchemaAction.Add);
             for (Int32 i = 0; i < PedidoItens.Rows.Count; i++)
             {
-                string[] consulta_0 = PedidoItens.Rows[i]["lotes"].ToString().Split('|');
-                foreach (string lote in consulta_0)
+                string[] lotes = PedidoItens.Rows[i]["lotes"].ToString().Split('|');
+                foreach (string lote in lotes)
                 {
                     // Empty pieces, such as the one after a trailing pipe, are skipped.
                     if (!string.IsNullOrEmpty(lote))

@@ -245,7 +245,6 @@ namespace MonitorFiscal.Classes
         }
         public DataSet Retorna_versao(string str_)
         {
-            {
                 conecta.Timeout = 9000000;
                 DataSet ds = new DataSet("ds");
                 DataSet recebido = BytesToDataSet(conecta.banco_select(str_));
@@ -258,7 +257,6 @@ namespace MonitorFiscal.Classes
                     ds.Merge(recebido);
                 ds.AcceptChanges();
                 return ds;
-            }
         }
         public long RetornaScalar(string str_)
         {
@@ -293,8 +291,7 @@ namespace MonitorFiscal.Classes
             else
             {
                 conecta.Timeout = 9000000;
-                long retorno = conecta.banco_scalar(str_);
-                return retorno;
+                return conecta.banco_scalar(str_);
             }
 
         }
@@ -337,8 +334,7 @@ namespace MonitorFiscal.Classes
                 try
                 {
                     conecta.Timeout = 9000000;
-                    long retorno = conecta.banco_update(str_);
-                    return retorno;
+                    return conecta.banco_update(str_);
                 }
                 catch (Exception ex)
                 {
@@ -384,8 +380,7 @@ namespace MonitorFiscal.Classes
             else
             {
                 conecta.Timeout = 9000000;
-                long retorno = conecta.banco_update1(str_Consultas.ToArray());
-                return retorno;
+                return conecta.banco_update1(str_Consultas.ToArray());
             }
         }
         public long RetornaUpdate(string str_, Dictionary<string, object> parametros)
