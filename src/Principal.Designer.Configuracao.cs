@@ -939,7 +939,7 @@ namespace MonitorFiscal
             this.panel9.Size = new System.Drawing.Size(749, 34);
             this.panel9.TabIndex = 340;
 
-            this.label17.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Right));
+            this.label17.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.label17.Font = new System.Drawing.Font("Verdana", 12F, System.Drawing.FontStyle.Bold);
             this.label17.ForeColor = System.Drawing.Color.White;
             this.label17.Location = new System.Drawing.Point(323, 9);
@@ -972,7 +972,7 @@ namespace MonitorFiscal
             this.timer2.Interval = 1000;
             this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
 
-            this.pnConfiguracao.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.None)));
+            this.pnConfiguracao.Anchor = System.Windows.Forms.AnchorStyles.None;
             this.pnConfiguracao.BackColor = System.Drawing.Color.Gainsboro;
             this.pnConfiguracao.Controls.Add(this.groupBoxCustom2);
             this.pnConfiguracao.Controls.Add(this.txtSenhaUsuario);
@@ -994,7 +994,7 @@ namespace MonitorFiscal
             this.pnConfiguracao.TabIndex = 337;
             this.pnConfiguracao.Visible = false;
 
-            this.groupBoxCustom2.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Left));
+            this.groupBoxCustom2.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.groupBoxCustom2.BackgroundColor = System.Drawing.Color.DodgerBlue;
             this.groupBoxCustom2.BackgroundGradientColor = System.Drawing.Color.DodgerBlue;
             this.groupBoxCustom2.BackgroundGradientMode = Meus_Controles.GroupBoxCustom.GroupBoxGradientMode.TopToBottom;

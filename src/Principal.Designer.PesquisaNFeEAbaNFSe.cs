@@ -35,7 +35,7 @@ namespace MonitorFiscal
             this.btnLimparResultadoNFe.CorPadrao = System.Drawing.Color.DodgerBlue;
             this.btnLimparResultadoNFe.Cursor = Cursors.Hand;
             this.btnLimparResultadoNFe.Degrade = true;
-            this.btnLimparResultadoNFe.Font = new System.Drawing.Font("Verdana", 9.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnLimparResultadoNFe.Font = new System.Drawing.Font("Verdana", 9.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnLimparResultadoNFe.ForeColor = Color.White;
             this.btnLimparResultadoNFe.Image = ((Image)(resources.GetObject("btnLimparResultadoNFe.Image")));
             this.btnLimparResultadoNFe.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -61,7 +61,7 @@ namespace MonitorFiscal
             this.btnLimparListaErrosNFe.CorPadrao = System.Drawing.Color.DodgerBlue;
             this.btnLimparListaErrosNFe.Cursor = Cursors.Hand;
             this.btnLimparListaErrosNFe.Degrade = true;
-            this.btnLimparListaErrosNFe.Font = new System.Drawing.Font("Verdana", 9.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnLimparListaErrosNFe.Font = new System.Drawing.Font("Verdana", 9.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnLimparListaErrosNFe.ForeColor = Color.White;
             this.btnLimparListaErrosNFe.Image = ((Image)(resources.GetObject("btnLimparListaErrosNFe.Image")));
             this.btnLimparListaErrosNFe.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -104,7 +104,7 @@ namespace MonitorFiscal
             this.lblNomeClienteNFe.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
             this.lblNomeClienteNFe.BackColor = System.Drawing.Color.DodgerBlue;
             this.lblNomeClienteNFe.BorderStyle = BorderStyle.Fixed3D;
-            this.lblNomeClienteNFe.Font = new System.Drawing.Font("Verdana", 9.75f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNomeClienteNFe.Font = new System.Drawing.Font("Verdana", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblNomeClienteNFe.ForeColor = Color.FromArgb(255, 255, 192);
             this.lblNomeClienteNFe.Location = new System.Drawing.Point(1, 49);
             this.lblNomeClienteNFe.Name = "lblNomeClienteNFe";
@@ -123,7 +123,7 @@ namespace MonitorFiscal
             this.btnExcluirClienteNFe.CorPadrao = System.Drawing.Color.DodgerBlue;
             this.btnExcluirClienteNFe.Cursor = Cursors.Hand;
             this.btnExcluirClienteNFe.Degrade = true;
-            this.btnExcluirClienteNFe.Font = new System.Drawing.Font("Candara", 18.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnExcluirClienteNFe.Font = new System.Drawing.Font("Candara", 18.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnExcluirClienteNFe.ForeColor = Color.White;
             this.btnExcluirClienteNFe.Image = ((Image)(resources.GetObject("btnExcluirClienteNFe.Image")));
             this.btnExcluirClienteNFe.Location = new System.Drawing.Point(2, 23);
@@ -146,7 +146,7 @@ namespace MonitorFiscal
             this.btnPesquisarClienteNFe.CorPadrao = System.Drawing.Color.DodgerBlue;
             this.btnPesquisarClienteNFe.Cursor = Cursors.Hand;
             this.btnPesquisarClienteNFe.Degrade = true;
-            this.btnPesquisarClienteNFe.Font = new System.Drawing.Font("Candara", 18.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPesquisarClienteNFe.Font = new System.Drawing.Font("Candara", 18.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnPesquisarClienteNFe.ForeColor = Color.White;
             this.btnPesquisarClienteNFe.Image = ((Image)(resources.GetObject("btnPesquisarClienteNFe.Image")));
             this.btnPesquisarClienteNFe.Location = new System.Drawing.Point(29, 23);
@@ -161,7 +161,7 @@ namespace MonitorFiscal
             this.lblCnpfCpfClienteNFe.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
             this.lblCnpfCpfClienteNFe.BackColor = System.Drawing.Color.DodgerBlue;
             this.lblCnpfCpfClienteNFe.BorderStyle = BorderStyle.Fixed3D;
-            this.lblCnpfCpfClienteNFe.Font = new System.Drawing.Font("Verdana", 9.75f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblCnpfCpfClienteNFe.Font = new System.Drawing.Font("Verdana", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCnpfCpfClienteNFe.ForeColor = Color.FromArgb(255, 255, 192);
             this.lblCnpfCpfClienteNFe.Location = new System.Drawing.Point(141, 25);
             this.lblCnpfCpfClienteNFe.Name = "lblCnpfCpfClienteNFe";
@@ -171,7 +171,7 @@ namespace MonitorFiscal
             this.lblCnpfCpfClienteNFe.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
             this.label68.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
-            this.label68.Font = new System.Drawing.Font("Verdana", 9.75f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label68.Font = new System.Drawing.Font("Verdana", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label68.ForeColor = Color.White;
             this.label68.Location = new System.Drawing.Point(62, 27);
             this.label68.Name = "label68";
@@ -181,7 +181,7 @@ namespace MonitorFiscal
 
             this.label69.BackColor = System.Drawing.Color.White;
             this.label69.Dock = DockStyle.Top;
-            this.label69.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label69.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label69.ForeColor = System.Drawing.Color.DodgerBlue;
             this.label69.Location = new System.Drawing.Point(0, 0);
             this.label69.Name = "label69";
@@ -202,7 +202,7 @@ namespace MonitorFiscal
             this.pnPeriodoNFe.Size = new System.Drawing.Size(334, 78);
             this.pnPeriodoNFe.TabIndex = 4051;
 
-            this.picseta.Anchor = ((AnchorStyles)((AnchorStyles.Right | AnchorStyles.Right)));
+            this.picseta.Anchor = AnchorStyles.Right;
             this.picseta.Cursor = Cursors.Hand;
             this.picseta.Image = ((Image)(resources.GetObject("picseta.Image")));
             this.picseta.Location = new System.Drawing.Point(287, 36);
@@ -224,7 +224,7 @@ namespace MonitorFiscal
             this.btnPesquisarNFePeriodo.CorPadrao = System.Drawing.Color.DodgerBlue;
             this.btnPesquisarNFePeriodo.Cursor = Cursors.Hand;
             this.btnPesquisarNFePeriodo.Degrade = true;
-            this.btnPesquisarNFePeriodo.Font = new System.Drawing.Font("Candara", 18.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPesquisarNFePeriodo.Font = new System.Drawing.Font("Candara", 18.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnPesquisarNFePeriodo.ForeColor = Color.White;
             this.btnPesquisarNFePeriodo.Image = ((Image)(resources.GetObject("btnPesquisarNFePeriodo.Image")));
             this.btnPesquisarNFePeriodo.Location = new System.Drawing.Point(232, 36);
@@ -319,7 +319,7 @@ namespace MonitorFiscal
 
             this.label5.BackColor = System.Drawing.Color.White;
             this.label5.Dock = DockStyle.Top;
-            this.label5.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label5.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label5.ForeColor = System.Drawing.Color.DodgerBlue;
             this.label5.Location = new System.Drawing.Point(0, 0);
             this.label5.Name = "label5";
@@ -342,7 +342,7 @@ namespace MonitorFiscal
 
             this.txtPesquisarNFe.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
             this.txtPesquisarNFe.BackColor = System.Drawing.Color.DodgerBlue;
-            this.txtPesquisarNFe.Font = new System.Drawing.Font("Verdana", 18.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtPesquisarNFe.Font = new System.Drawing.Font("Verdana", 18.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtPesquisarNFe.ForeColor = Color.FromArgb(255, 255, 192);
             this.txtPesquisarNFe.Location = new System.Drawing.Point(34, 36);
             this.txtPesquisarNFe.MaxLength = 99999999;
@@ -365,7 +365,7 @@ namespace MonitorFiscal
             this.btnPesquisarNFe.CorPadrao = System.Drawing.Color.DodgerBlue;
             this.btnPesquisarNFe.Cursor = Cursors.Hand;
             this.btnPesquisarNFe.Degrade = true;
-            this.btnPesquisarNFe.Font = new System.Drawing.Font("Candara", 18.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPesquisarNFe.Font = new System.Drawing.Font("Candara", 18.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnPesquisarNFe.ForeColor = Color.White;
             this.btnPesquisarNFe.Image = ((Image)(resources.GetObject("btnPesquisarNFe.Image")));
             this.btnPesquisarNFe.Location = new System.Drawing.Point(180, 36);
@@ -378,7 +378,7 @@ namespace MonitorFiscal
             this.btnPesquisarNFe.Click += new System.EventHandler(this.btnPesquisarNumeroNFe_Click);
 
             this.label4.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom)));
-            this.label4.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label4.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label4.ForeColor = Color.White;
             this.label4.Location = new System.Drawing.Point(0, 44);
             this.label4.Name = "label4";
@@ -388,7 +388,7 @@ namespace MonitorFiscal
 
             this.label3.BackColor = System.Drawing.Color.White;
             this.label3.Dock = DockStyle.Top;
-            this.label3.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label3.ForeColor = System.Drawing.Color.DodgerBlue;
             this.label3.Location = new System.Drawing.Point(0, 0);
             this.label3.Name = "label3";
@@ -410,7 +410,7 @@ namespace MonitorFiscal
             this.comboSituacaoNFe.Cursor = Cursors.Hand;
             this.comboSituacaoNFe.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboSituacaoNFe.FlatStyle = FlatStyle.Flat;
-            this.comboSituacaoNFe.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.comboSituacaoNFe.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.comboSituacaoNFe.ForeColor = Color.FromArgb(255, 255, 192);
             this.comboSituacaoNFe.FormattingEnabled = true;
             this.comboSituacaoNFe.Items.AddRange(new object[] {
@@ -430,7 +430,7 @@ namespace MonitorFiscal
 
             this.label16.BackColor = System.Drawing.Color.White;
             this.label16.Dock = DockStyle.Top;
-            this.label16.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label16.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label16.ForeColor = System.Drawing.Color.DodgerBlue;
             this.label16.Location = new System.Drawing.Point(0, 0);
             this.label16.Name = "label16";
@@ -466,7 +466,7 @@ namespace MonitorFiscal
             this.gridNFSe.AlternateRowColor = System.Drawing.Color.AliceBlue;
             DataGridViewCellStyle dataGridViewCellStyle42 = new DataGridViewCellStyle();
             dataGridViewCellStyle42.BackColor = System.Drawing.Color.AliceBlue;
-            dataGridViewCellStyle42.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle42.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.gridNFSe.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle42;
             this.gridNFSe.AutoGenerateColumns = false;
             this.gridNFSe.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
@@ -480,7 +480,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle43 = new DataGridViewCellStyle();
             dataGridViewCellStyle43.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle43.BackColor = System.Drawing.Color.DeepSkyBlue;
-            dataGridViewCellStyle43.Font = new System.Drawing.Font("Verdana", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle43.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle43.ForeColor = Color.White;
             dataGridViewCellStyle43.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle43.SelectionForeColor = SystemColors.HighlightText;
@@ -522,7 +522,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle44 = new DataGridViewCellStyle();
             dataGridViewCellStyle44.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle44.BackColor = System.Drawing.Color.White;
-            dataGridViewCellStyle44.Font = new System.Drawing.Font("Verdana", 8.25f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle44.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle44.ForeColor = System.Drawing.Color.DodgerBlue;
             dataGridViewCellStyle44.SelectionBackColor = System.Drawing.Color.White;
             dataGridViewCellStyle44.SelectionForeColor = System.Drawing.Color.Black;
@@ -538,7 +538,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle45 = new DataGridViewCellStyle();
             dataGridViewCellStyle45.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle45.BackColor = System.Drawing.Color.DeepSkyBlue;
-            dataGridViewCellStyle45.Font = new System.Drawing.Font("Verdana", 8.25f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle45.Font = new System.Drawing.Font("Verdana", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle45.ForeColor = Color.White;
             dataGridViewCellStyle45.SelectionBackColor = System.Drawing.Color.DeepSkyBlue;
             dataGridViewCellStyle45.SelectionForeColor = SystemColors.HighlightText;
@@ -560,7 +560,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle46 = new DataGridViewCellStyle();
             dataGridViewCellStyle46.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle46.BackColor = Color.Transparent;
-            dataGridViewCellStyle46.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle46.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle46.ForeColor = Color.Transparent;
             dataGridViewCellStyle46.NullValue = false;
             dataGridViewCellStyle46.SelectionBackColor = Color.Transparent;
@@ -635,7 +635,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle51 = new DataGridViewCellStyle();
             dataGridViewCellStyle51.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle51.BackColor = Color.Transparent;
-            dataGridViewCellStyle51.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle51.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle51.ForeColor = Color.Transparent;
             dataGridViewCellStyle51.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle51.SelectionForeColor = Color.Transparent;
@@ -650,7 +650,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle52 = new DataGridViewCellStyle();
             dataGridViewCellStyle52.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle52.BackColor = Color.Transparent;
-            dataGridViewCellStyle52.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle52.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle52.ForeColor = Color.Transparent;
             dataGridViewCellStyle52.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle52.SelectionForeColor = Color.Transparent;
@@ -665,7 +665,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle53 = new DataGridViewCellStyle();
             dataGridViewCellStyle53.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle53.BackColor = Color.Transparent;
-            dataGridViewCellStyle53.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle53.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle53.ForeColor = Color.Transparent;
             dataGridViewCellStyle53.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle53.SelectionForeColor = Color.Transparent;
@@ -680,7 +680,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle54 = new DataGridViewCellStyle();
             dataGridViewCellStyle54.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle54.BackColor = Color.Transparent;
-            dataGridViewCellStyle54.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle54.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle54.ForeColor = Color.Transparent;
             dataGridViewCellStyle54.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle54.SelectionForeColor = Color.Transparent;
@@ -695,7 +695,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle55 = new DataGridViewCellStyle();
             dataGridViewCellStyle55.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle55.BackColor = Color.Transparent;
-            dataGridViewCellStyle55.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle55.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle55.ForeColor = Color.Transparent;
             dataGridViewCellStyle55.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle55.SelectionForeColor = Color.Transparent;
@@ -710,7 +710,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle56 = new DataGridViewCellStyle();
             dataGridViewCellStyle56.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle56.BackColor = Color.Transparent;
-            dataGridViewCellStyle56.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle56.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle56.ForeColor = Color.Transparent;
             dataGridViewCellStyle56.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle56.SelectionForeColor = Color.Transparent;
@@ -725,7 +725,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle57 = new DataGridViewCellStyle();
             dataGridViewCellStyle57.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle57.BackColor = Color.Transparent;
-            dataGridViewCellStyle57.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle57.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle57.ForeColor = Color.Transparent;
             dataGridViewCellStyle57.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle57.SelectionForeColor = Color.Transparent;
@@ -740,7 +740,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle58 = new DataGridViewCellStyle();
             dataGridViewCellStyle58.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle58.BackColor = Color.Transparent;
-            dataGridViewCellStyle58.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle58.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle58.ForeColor = Color.Transparent;
             dataGridViewCellStyle58.Format = "N2";
             dataGridViewCellStyle58.SelectionBackColor = Color.Transparent;
@@ -761,7 +761,7 @@ namespace MonitorFiscal
             DataGridViewCellStyle dataGridViewCellStyle59 = new DataGridViewCellStyle();
             dataGridViewCellStyle59.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle59.BackColor = Color.Transparent;
-            dataGridViewCellStyle59.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle59.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle59.ForeColor = Color.Transparent;
             dataGridViewCellStyle59.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle59.SelectionForeColor = Color.Transparent;
@@ -821,7 +821,7 @@ namespace MonitorFiscal
             this.protocolonfseDataGridViewTextBoxColumn.DataPropertyName = "protocolo_nfse";
             DataGridViewCellStyle dataGridViewCellStyle61 = new DataGridViewCellStyle();
             dataGridViewCellStyle61.BackColor = Color.Transparent;
-            dataGridViewCellStyle61.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle61.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle61.ForeColor = Color.Transparent;
             dataGridViewCellStyle61.SelectionBackColor = Color.Transparent;
             dataGridViewCellStyle61.SelectionForeColor = Color.Transparent;
@@ -872,7 +872,7 @@ namespace MonitorFiscal
 
             this.label73.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.label73.AutoSize = true;
-            this.label73.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label73.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label73.Location = new System.Drawing.Point(1028, 4);
             this.label73.Name = "label73";
             this.label73.Size = new System.Drawing.Size(221, 18);
@@ -881,7 +881,7 @@ namespace MonitorFiscal
             this.label73.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 
             this.lblQuantidadeNFSe.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
-            this.lblQuantidadeNFSe.Font = new System.Drawing.Font("Verdana", 12.0f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblQuantidadeNFSe.Font = new System.Drawing.Font("Verdana", 12.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblQuantidadeNFSe.ForeColor = Color.Red;
             this.lblQuantidadeNFSe.Location = new System.Drawing.Point(621, 4);
             this.lblQuantidadeNFSe.Name = "lblQuantidadeNFSe";

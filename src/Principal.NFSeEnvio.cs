@@ -78,7 +78,7 @@ namespace MonitorFiscal
 
             if (numero_nfse > 0)
             {
-                long retorno_update = ConsultaSQL.RetornaUpdate("UPDATE nota SET motivo_erro_retorno_nfe = '', numero = @numero, protocolo_nfe = @protocolo " +
+                ConsultaSQL.RetornaUpdate("UPDATE nota SET motivo_erro_retorno_nfe = '', numero = @numero, protocolo_nfe = @protocolo " +
                     "WHERE modelo_nota = 12 AND nota = @nota AND empresa_id = @empresa",
                     new Dictionary<string, object> { { "numero", numero_nfse }, { "protocolo", protocolo_nfse }, { "nota", numero_rps }, { "empresa", Empresa } });
 

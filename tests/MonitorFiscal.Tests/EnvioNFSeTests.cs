@@ -162,7 +162,7 @@ namespace MonitorFiscal.Tests
             Assert.Contains(Clica("visualizar_prefeitura_nfse"), v => v.Contains("NFS-e " + numero + " - CÓDIGO DE VERIFICAÇÃO: " + protocolo) && v.Contains("SITUAÇÃO: NORMAL"));
 
             // Já fechada: não vai de novo.
-            List<string> vistas = Clica("enviarNFSe");
+            Clica("enviarNFSe");
             Assert.Contains(Itens("listaErrosNFSe"), i => i.Contains("RPS " + rps) && i.Contains("FECHADA"));
         }
 
